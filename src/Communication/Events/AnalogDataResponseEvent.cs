@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace Server.Events
+{
+    /// <summary>
+    /// Class for storing the data of the "AnalogDataResponse" event.
+    /// </summary>
+    public class AnalogDataResponseEvent : BaseEventArgs
+    {
+        public List<GlobalVariables.ResponseInfoType> Response_info;
+        public Dictionary<string, int> Analog_data_dictionary;
+        public AnalogDataResponseEvent(List<GlobalVariables.ResponseInfoType> response_info, Dictionary<string, int> analog_data_dictionary)
+        {
+            Response_info = response_info;
+            Analog_data_dictionary = analog_data_dictionary;
+        }
+    }
+}

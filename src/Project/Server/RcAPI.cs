@@ -1,0 +1,105 @@
+namespace Server
+{
+    public partial class RcAPI : RobotAPI
+    {
+        public override void Analyze_incoming_telemetry_message(byte[] incoming_packet)
+        {
+            int num = incoming_packet[1] - 1;
+            this.Response_info[2].api_parameters[0].parameter = 4 >= num ? 0 : incoming_packet[4];
+            this.Response_info[2].api_parameters[1].parameter = 5 >= num ? 0 : incoming_packet[5];
+            this.Response_info[2].api_parameters[2].parameter = 6 >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, 6);
+            this.Response_info[2].api_parameters[3].parameter = 10 >= num ? 0 : incoming_packet[10];
+            this.Response_info[2].api_parameters[4].parameter = API_MSG_TYPE_RC_TELEMETRY_SOFTWARE_VERSION >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_SOFTWARE_VERSION];
+            this.Response_info[2].api_parameters[5].parameter = API_MSG_TYPE_RC_TELEMETRY_SOFTWARE_VERSION_RELEASE_ID >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_SOFTWARE_VERSION_RELEASE_ID);
+            this.Response_info[2].api_parameters[6].parameter = API_MSG_TYPE_RC_TELEMETRY_HARDWARE_VERSION_ID >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_HARDWARE_VERSION_ID];
+            this.Response_info[2].api_parameters[7].parameter = API_MSG_TYPE_RC_TELEMETRY_DRIVE_LEFT_PWM >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_DRIVE_LEFT_PWM];
+            this.Response_info[2].api_parameters[8].parameter = API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_PWM >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_PWM];
+            this.Response_info[2].api_parameters[9].parameter = API_MSG_TYPE_RC_TELEMETRY_DRIVE_LEFT_CURRENT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_DRIVE_LEFT_CURRENT);
+            this.Response_info[2].api_parameters[10].parameter = API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_CURRENT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_CURRENT);
+            this.Response_info[2].api_parameters[11].parameter = API_MSG_TYPE_RC_TELEMETRY_DRIVE_LEFT_SPEED >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_DRIVE_LEFT_SPEED];
+            this.Response_info[2].api_parameters[12].parameter = API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED];
+            this.Response_info[2].api_parameters[13].parameter = API_MSG_TYPE_RC_TELEMETRY_DRIVE_OVERCURRENT < num ? incoming_packet[API_MSG_TYPE_RC_TELEMETRY_DRIVE_OVERCURRENT] & 1 : 0;
+            this.Response_info[2].api_parameters[14].parameter = API_MSG_TYPE_RC_TELEMETRY_DRIVE_OVERCURRENT < num ? incoming_packet[API_MSG_TYPE_RC_TELEMETRY_DRIVE_OVERCURRENT] & 2 : 0;
+            this.Response_info[2].api_parameters[15].parameter = API_MSG_TYPE_RC_TELEMETRY_MOW_PWM >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_MOW_PWM];
+            this.Response_info[2].api_parameters[16].parameter = API_MSG_TYPE_RC_TELEMETRY_MOW_SPEED >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_MOW_SPEED);
+            this.Response_info[2].api_parameters[17].parameter = API_MSG_TYPE_RC_TELEMETRY_MOW_CURRENT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_MOW_CURRENT);
+            this.Response_info[2].api_parameters[18].parameter = API_MSG_TYPE_RC_TELEMETRY_MOW_TEMPERATURE >= num ? 0 : GlobalFunctions.Convert_ubyte_to_sbyte(incoming_packet[API_MSG_TYPE_RC_TELEMETRY_MOW_TEMPERATURE]);
+            this.Response_info[2].api_parameters[19].parameter = API_MSG_TYPE_RC_TELEMETRY_MOW_OVERCURRENT >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_MOW_OVERCURRENT];
+            this.Response_info[2].api_parameters[20].parameter = API_MSG_TYPE_RC_TELEMETRY_ACCELEROMETER_X >= num ? 0 : GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_ACCELEROMETER_X));
+            this.Response_info[2].api_parameters[21].parameter = API_MSG_TYPE_RC_TELEMETRY_ACCELEROMETER_Y >= num ? 0 : GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_ACCELEROMETER_Y));
+            this.Response_info[2].api_parameters[22].parameter = API_MSG_TYPE_RC_TELEMETRY_ACCELEROMETER_Z >= num ? 0 : GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_ACCELEROMETER_Z));
+            this.Response_info[2].api_parameters[23].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_STATE >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_WIRE_STATE];
+            this.Response_info[2].api_parameters[24].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_AMPLITUDE >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_AMPLITUDE];
+            this.Response_info[2].api_parameters[25].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_AMPLITUDE >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_AMPLITUDE];
+            this.Response_info[2].api_parameters[26].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_GAIN < num ? incoming_packet[API_MSG_TYPE_RC_TELEMETRY_WIRE_GAIN] & 7 : 0;
+            this.Response_info[2].api_parameters[27].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_GAIN < num ? (incoming_packet[API_MSG_TYPE_RC_TELEMETRY_WIRE_GAIN] >> 3) & 7 : 0;
+            this.Response_info[2].api_parameters[28].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_SIGNAL_DETECT >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_WIRE_SIGNAL_DETECT];
+            this.Response_info[2].api_parameters[29].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_IN_OUT_COUNT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_IN_OUT_COUNT);
+            this.Response_info[2].api_parameters[30].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_IN_OUT_COUNT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_IN_OUT_COUNT);
+            this.Response_info[2].api_parameters[31].parameter = API_MSG_TYPE_RC_TELEMETRY_DRIVE_ODO_ROBOT_HEADING_DIRECTION >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_DRIVE_ODO_ROBOT_HEADING_DIRECTION);
+            this.Response_info[2].api_parameters[32].parameter = API_MSG_TYPE_RC_TELEMETRY_DRIVE_ODO_ACCUMULATE_DISTANCE >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_DRIVE_ODO_ACCUMULATE_DISTANCE);
+            this.Response_info[2].api_parameters[33].parameter = API_MSG_TYPE_RC_TELEMETRY_DRIVE_ODO_LEFT_TICKS >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_DRIVE_ODO_LEFT_TICKS);
+            this.Response_info[2].api_parameters[34].parameter = API_MSG_TYPE_RC_TELEMETRY_DRIVE_ODO_RIGHT_TICKS >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_DRIVE_ODO_RIGHT_TICKS);
+            this.Response_info[2].api_parameters[35].parameter = API_MSG_TYPE_RC_TELEMETRY_HUMIDITY_READING >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_HUMIDITY_READING];
+            this.Response_info[2].api_parameters[36].parameter = API_MSG_TYPE_RC_TELEMETRY_FRONT_WHEEL_ODO_TICKS >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_FRONT_WHEEL_ODO_TICKS);
+            this.Response_info[2].api_parameters[37].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CAPACITY_MAX >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_BATTERY_CAPACITY_MAX];
+            this.Response_info[2].api_parameters[38].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_VOLT);
+            this.Response_info[2].api_parameters[39].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_1_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_1_VOLT);
+            this.Response_info[2].api_parameters[40].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_2_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_2_VOLT);
+            this.Response_info[2].api_parameters[41].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_3_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_3_VOLT);
+            this.Response_info[2].api_parameters[42].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_4_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_4_VOLT);
+            this.Response_info[2].api_parameters[43].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_5_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_5_VOLT);
+            this.Response_info[2].api_parameters[44].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_6_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_6_VOLT);
+            this.Response_info[2].api_parameters[45].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_7_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_7_VOLT);
+            this.Response_info[2].api_parameters[46].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_8_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_8_VOLT);
+            this.Response_info[2].api_parameters[47].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_TEMPERATURE >= num ? 0 : GlobalFunctions.Convert_ubyte_to_sbyte(incoming_packet[API_MSG_TYPE_RC_TELEMETRY_BATTERY_TEMPERATURE]);
+            this.Response_info[2].api_parameters[48].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CAPACITY >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CAPACITY);
+            this.Response_info[2].api_parameters[49].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CURRENT < num ? (long)GlobalFunctions.Convert_ulong_to_slong(GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CURRENT)) : 0L;
+            this.Response_info[2].api_parameters[50].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_STATE >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_BATTERY_STATE];
+            this.Response_info[2].api_parameters[51].parameter = API_MSG_TYPE_RC_TELEMETRY_CHARGE_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_CHARGE_VOLT);
+            this.Response_info[2].api_parameters[52].parameter = API_MSG_TYPE_RC_TELEMETRY_CHARGE_CURRENT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_CHARGE_CURRENT);
+            this.Response_info[2].api_parameters[53].parameter = API_MSG_TYPE_RC_TELEMETRY_CHARGE_PWM >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_CHARGE_PWM];
+            this.Response_info[2].api_parameters[54].parameter = API_MSG_TYPE_RC_TELEMETRY_CHARGE_STAGE >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_CHARGE_STAGE];
+            this.Response_info[2].api_parameters[55].parameter = API_MSG_TYPE_RC_TELEMETRY_CHARGE_SOURCE >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_CHARGE_SOURCE];
+            this.Response_info[2].api_parameters[56].parameter = API_MSG_TYPE_RC_TELEMETRY_TILT_STATE >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_TILT_STATE];
+            this.Response_info[2].api_parameters[57].parameter = API_MSG_TYPE_RC_TELEMETRY_TILT_ANGLE_VERTICAL >= num ? 0 : GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_TILT_ANGLE_VERTICAL));
+            this.Response_info[2].api_parameters[58].parameter = API_MSG_TYPE_RC_TELEMETRY_TILT_ANGLE_HORIZONTAL >= num ? 0 : GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_TILT_ANGLE_HORIZONTAL));
+            this.Response_info[2].api_parameters[59].parameter = API_MSG_TYPE_RC_TELEMETRY_SLOPE_STATE >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_SLOPE_STATE];
+            this.Response_info[2].api_parameters[60].parameter = API_MSG_TYPE_RC_TELEMETRY_SYSTEM_SWITCH_STATE >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_SYSTEM_SWITCH_STATE];
+            this.Response_info[2].api_parameters[61].parameter = API_MSG_TYPE_RC_TELEMETRY_MAINBOARD_TEMPERATURE >= num ? 0 : GlobalFunctions.Convert_ubyte_to_sbyte(incoming_packet[API_MSG_TYPE_RC_TELEMETRY_MAINBOARD_TEMPERATURE]);
+            this.Response_info[2].api_parameters[62].parameter = API_MSG_TYPE_RC_TELEMETRY_BUMPER_STATE >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_BUMPER_STATE];
+            this.Response_info[2].api_parameters[63].parameter = API_MSG_TYPE_RC_TELEMETRY_MOTORS_DIRECTION < num ? incoming_packet[API_MSG_TYPE_RC_TELEMETRY_MOTORS_DIRECTION] & 1 : 0;
+            this.Response_info[2].api_parameters[64].parameter = API_MSG_TYPE_RC_TELEMETRY_MOTORS_DIRECTION < num ? (incoming_packet[API_MSG_TYPE_RC_TELEMETRY_MOTORS_DIRECTION] >> 1) & 1 : 0;
+            this.Response_info[2].api_parameters[65].parameter = API_MSG_TYPE_RC_TELEMETRY_MOTORS_DIRECTION < num ? (incoming_packet[API_MSG_TYPE_RC_TELEMETRY_MOTORS_DIRECTION] >> 2) & 1 : 0;
+            this.Response_info[2].api_parameters[66].parameter = API_MSG_TYPE_RC_TELEMETRY_SYSTEM_SWITCH_VOLTAGE >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_SYSTEM_SWITCH_VOLTAGE);
+            this.Response_info[2].api_parameters[67].parameter = API_MSG_TYPE_RC_TELEMETRY_SYSTEM_TIME >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_SYSTEM_TIME];
+            this.Response_info[2].api_parameters[68].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_RELATIVE_AMPLITUDE >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_RELATIVE_AMPLITUDE];
+            this.Response_info[2].api_parameters[69].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_RELATIVE_AMPLITUDE >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_RELATIVE_AMPLITUDE];
+            this.Response_info[2].api_parameters[70].parameter = API_MSG_TYPE_RC_TELEMETRY_MOW_ODOMETER_TICKS >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_MOW_ODOMETER_TICKS);
+            this.Response_info[2].api_parameters[71].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CURRENT_CHARGE >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CURRENT_CHARGE);
+            this.Response_info[2].api_parameters[72].parameter = API_MSG_TYPE_RC_TELEMETRY_CHARGE_BATTERY_CELL_VOLT_BALANCE >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_CHARGE_BATTERY_CELL_VOLT_BALANCE];
+            this.Response_info[2].api_parameters[73].parameter = API_MSG_TYPE_RC_TELEMETRY_SOFTWARE_VERSION_TEST_ID >= num ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_SOFTWARE_VERSION_TEST_ID];
+            this.Response_info[2].api_parameters[74].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_LINEAR_AMPLITUDE >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_LINEAR_AMPLITUDE);
+            this.Response_info[2].api_parameters[75].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_LINEAR_AMPLITUDE >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_LINEAR_AMPLITUDE);
+            this.Response_info[2].api_parameters[76].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_FREQUENCY_MAGNITUDE >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_FREQUENCY_MAGNITUDE);
+            this.Response_info[2].api_parameters[77].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_FREQUENCY_MAGNITUDE >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_FREQUENCY_MAGNITUDE);
+            this.Response_info[2].api_parameters[78].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_DOUBLE_FREQUENCY_MAGNITUDE >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_DOUBLE_FREQUENCY_MAGNITUDE);
+            this.Response_info[2].api_parameters[79].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_DOUBLE_FREQUENCY_MAGNITUDE >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_DOUBLE_FREQUENCY_MAGNITUDE);
+            this.Response_info[2].api_parameters[80].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_PHASE_SHIFT >= num ? 0 : GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_PHASE_SHIFT));
+            this.Response_info[2].api_parameters[81].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_PHASE_SHIFT >= num ? 0 : GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_PHASE_SHIFT));
+            this.Response_info[2].api_parameters[82].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_SENSOR_GAIN >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_WIRE_LEFT_SENSOR_GAIN);
+            this.Response_info[2].api_parameters[83].parameter = API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_SENSOR_GAIN >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_SENSOR_GAIN);
+            this.Response_info[2].api_parameters[84].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_1_ABSOLUTE_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_1_ABSOLUTE_VOLT);
+            this.Response_info[2].api_parameters[85].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_2_ABSOLUTE_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_2_ABSOLUTE_VOLT);
+            this.Response_info[2].api_parameters[86].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_3_ABSOLUTE_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_3_ABSOLUTE_VOLT);
+            this.Response_info[2].api_parameters[87].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_4_ABSOLUTE_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_4_ABSOLUTE_VOLT);
+            this.Response_info[2].api_parameters[88].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_5_ABSOLUTE_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_5_ABSOLUTE_VOLT);
+            this.Response_info[2].api_parameters[89].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_6_ABSOLUTE_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_6_ABSOLUTE_VOLT);
+            this.Response_info[2].api_parameters[90].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_7_ABSOLUTE_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_7_ABSOLUTE_VOLT);
+            this.Response_info[2].api_parameters[91].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_8_ABSOLUTE_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_8_ABSOLUTE_VOLT);
+            this.Manager.Robot_info.Software_test_id = (int)this.Response_info[2].api_parameters[73].parameter;
+            this.Manager.Robot_info.Software_release_id = (int)this.Response_info[2].api_parameters[5].parameter;
+            this.Manager.Robot_info.Model_id = (int)this.Response_info[2].api_parameters[4].parameter;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+
+namespace Server
+{
+    public abstract class DeviceTypeAPI : Interfaces.IDeviceType
+    {
+        public GlobalVariables.DeviceType   Device_type;
+        public GlobalVariables.RobotType    Robot_type;
+        public GlobalVariables.ConnectionType Connection_type;
+
+        // ******************************************************
+        //
+        // Incoming_communication_handler
+        //
+        // ******************************************************
+        public abstract void Incoming_communication_handler();
+
+        // ******************************************************
+        //
+        // Outgoing_communication_handler
+        //
+        // ******************************************************
+        public abstract void Outgoing_communication_handler();
+
+        // ******************************************************
+        //
+        // Build_api_messages
+        //
+        // ******************************************************
+        public abstract List<GlobalVariables.ApiMessageCommandType> Build_api_messages();
+
+        public DeviceTypeAPI(GlobalVariables.ConnectionType connection_type, GlobalVariables.DeviceType device_type, GlobalVariables.RobotType robot_type)
+        {
+            Connection_type     = connection_type;
+            Device_type         = device_type;
+            Robot_type          = robot_type;
+        } // end of Constructor
+    } // end of Class DeviceTypes
+
+} // // end of Namespace
