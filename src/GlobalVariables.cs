@@ -499,6 +499,8 @@ namespace Server
             Danish,
             Italian
         }
+
+        public const string NOT_TRANSLATED = "Not Translated";
         #endregion
 
         #region Projects constants
@@ -610,8 +612,8 @@ namespace Server
             public List<string> Result_Values;
             public List<ApiMessageParameterType> Parameters;
             public List<ApiMessageCommandType> Sub_api_command;
-            public ApiMessageCommandType(string name, int api_message_id, List<string> result_Values,
-                List<ApiMessageParameterType> parameters, List<ApiMessageCommandType> sub_api_command = null)
+            public ApiMessageCommandType(string name, int api_message_id, List<string> result_Values = null,
+                List<ApiMessageParameterType> parameters = null, List<ApiMessageCommandType> sub_api_command = null)
             {
                 Name = name;
                 Api_message_id = api_message_id;
@@ -650,18 +652,18 @@ namespace Server
                 Long
             }
 
-            public ApiMessageParameterType(string name, ParameterType type, ParameterOptions parameter_value_type = ParameterOptions.Value,
-                List<String> parameters_name = null, List<int> parameters_value = null,
-                int? default_value = null, int? min_value = null, long? max_value = null)
+            public ApiMessageParameterType(string name, ParameterType parameter_type, ParameterOptions options = ParameterOptions.Value,
+                List<String> list_names = null, List<int> list_values = null,
+                int? default_value = null, int? min_value = null, long? max_value = null, int? max_length = null)
             {
                 Name = name;
-                Type = type;
-                Parameter_value_type = parameter_value_type;
-                if (parameters_name != null & parameters_value != null)
-                    Values = parameters_name.Select((k, i) => new { k, v = parameters_value[i] }).ToDictionary(x => x.k, x => x.v);
+                Type = parameter_type;
+                Parameter_value_type = options;
+                if (list_names != null & list_values != null)
+                    Values = list_names.Select((k, i) => new { k, v = list_values[i] }).ToDictionary(x => x.k, x => x.v);
                 Default_value = default_value;
                 Min_value = min_value;
-                Max_value = max_value;
+                Max_value = max_length ?? max_value;
                 Calculated_value = 0;
                 Save_only_changes = true;
                 extend_this_values = false;
@@ -881,6 +883,10 @@ namespace Server
         public const int API_MSG_TYPE_ROBOT_CONFIGURATION = 15;
         public const int OLD_BIT_TEST_SIZE = 8;
         public const byte COMMUNICATION_CONNECTOR_KEEP_ALIVE_TIME = 60;
+
+        public enum DebugMessages { Debug_string = API_MSG_TYPE_DEBUG_STR, Debug_number = API_MSG_TYPE_DEBUG_DATA }
+        public enum ApiMessages { Ping = API_MSG_TYPE_BLUETOOTH }
+        public enum Response { ID, Result }
         #endregion
 
         #region Global constants
@@ -1292,7 +1298,7 @@ namespace Server
             public int Sampling_number;
             public int Sampling_delay;
             public int? Sampling_timeout;
-            public Object Result_values;
+            public dynamic Result_values;
             public TestState Result_state;
             public TestResultFunctions Result_function;
             public TestResultType()

@@ -5,11 +5,8 @@ using System.Threading;
 using System.Management;
 using System.IO.Ports;
 using System.Runtime.CompilerServices;
-using GlobalVariables;
+using static Server.GlobalVariables;
 using System.Diagnostics;
-using Software_Version_Programmer;
-using ServerMessageErrorEvent = Server.Events.ServerMessageErrorEvent;
-using ServerMessageEvent = Server.Events.ServerMessageEvent;
 using ServerSettingEvent = Server.Events.ServerSettingEvent;
 using Server;
 using Server.Events;
@@ -341,16 +338,16 @@ namespace Server
                 case DeviceType.Robot:
                     switch (robot_type)
                     {
-                        case RobotType.Riimac_controller:
-                        case RobotType.Rambus_controller:
+                        case RobotType.RS_robot:
+                        case RobotType.RC_robot:
                             return Update_port_parameters(port_name, 19200);
-                        case RobotType.Integrated1:
-                        case RobotType.Integrated2:
+                        case RobotType.RX_robot:
+                        case RobotType.RK_robot:
                             return Update_port_parameters(port_name, 57600);
                     }
                     break;
-                case DeviceType.STM_Board:
-                case DeviceType.STM_BoardWithOlderFirmware:
+                case DeviceType.Ate:
+                case DeviceType.Docking_station:
                     return Update_port_parameters(port_name, 57600);
             }
 

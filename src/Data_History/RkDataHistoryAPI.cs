@@ -1,5 +1,4 @@
 using System.Linq;
-using GlobalFunctions = GlobalVariables.GlobalFunctions;
 
 namespace Server.Data_History
 {

@@ -1,4 +1,4 @@
-using GlobalVariables;
+using static Server.GlobalVariables;
 using Server.Events;
 using System;
 using System.Collections.Generic;

@@ -234,7 +234,7 @@ namespace Server
                 
             }catch(Exception ex)
             {
-                Manager.Catch_exception(ex, exception_id: "Convert_robot_software_version_to_string");
+                Manager.Catch_exception(ex, caller_name: "Convert_robot_software_version_to_string");
                 model_name = "N/A";
             }
 
@@ -258,7 +258,7 @@ namespace Server
                 }
             }catch(Exception ex)
             {
-                Manager.Catch_exception(ex, exception_id: "Convert_robot_wire_signal_type_to_string");
+                Manager.Catch_exception(ex, caller_name: "Convert_robot_wire_signal_type_to_string");
                 return "N/A";
             }
         }

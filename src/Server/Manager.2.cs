@@ -325,9 +325,7 @@ namespace Server
                 Database_api.Add_row("Translations",
                                  new string[] { GlobalVariables.LanguagesType.English.ToString(), "Max Width", "Controller Name", "Font Weight", "Font Family", "Font Style", "Font Stretch", "Font Size" },
                                  new string[] { new_translation_key.Source_string, Max_witdh, new_translation_key.Controller_name, new_translation_key.Font_weight, new_translation_key.Font_family, new_translation_key.Font_style, new_translation_key.Font_stretch,new_translation_key.Font_size.ToString() },
-                                 uniqueness: false,
-                                 does_avoid_null_values: true,
-                                 not_null_indexes: new System.Collections.Generic.List<int> { 0, 2 });
+                                 avoid_duplicates: false);
                 GlobalVariables.Languages_dictionary.Add(new_translation_key, "");
             }
             catch (System.Exception)
@@ -421,7 +419,7 @@ namespace Server
             Database_api.Database_initial_catalog = "SW_ROBOTOOLS";
             System.Data.DataTable result = Database_api.Send_query("SELECT " + columns +
                         " FROM [Software Version]" + condition, 240);
-            Publish(new Server.Events.ServerSettingEvent(software_versions_data_table: result));
+            Publish(new Server.Events.ServerSettingEvent(row_table: result));
         }
 
         public static bool Check_history_data_connection()
@@ -679,6 +677,24 @@ namespace Server
                 Set_Com0com_driver_install_flag(false);
                 Catch_exception(except, "Install_com0com_driver");
             }
+        }
+
+        private static void Install_com0com_event(object sender, System.Management.EventArrivedEventArgs e)
+        {
+            if (System.IO.Ports.SerialPort.GetPortNames().Contains("COM101"))
+                Set_Com0com_driver_install_flag(true);
+        }
+
+        public static void Set_Com0com_driver_install_flag(bool driver_installed)
+        {
+            Properties.Settings.Default.Com0com_driver_install = driver_installed;
+            Properties.Settings.Default.Save();
+        }
+
+        public static void Set_ble_dongle_driver_flag(bool driver_installed)
+        {
+            Properties.Settings.Default.Ble_dongle_driver_install = driver_installed;
+            Properties.Settings.Default.Save();
         }
 
     }

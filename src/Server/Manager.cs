@@ -202,6 +202,95 @@ namespace Server
             }
             return false;
         }
+
+        /// <summary>
+        /// Background thread: waits for the client, then on each wake-up walks all the states,
+        /// and runs each state again and again while Backgrownd_thread_state_is_vaild accepts it.
+        /// </summary>
+        private static void Background_tasks_handler()
+        {
+            Client_up_pause_event.WaitOne();
+            while (true)
+            {
+                Robot_background_thread_pause_event.WaitOne();
+                Robot_background_thread_pause_event.Reset();
+                foreach (BackgroundThreadState state in Enum.GetValues(typeof(BackgroundThreadState)))
+                {
+                    bool run_again = true;
+                    while (run_again && Backgrownd_thread_state_is_vaild(state))
+                    {
+                        Background_thread_state = state;
+                        try
+                        {
+                            switch (state)
+                            {
+                                case BackgroundThreadState.Search_robot_configuration:
+                                    Robot_info.Robot_configuration_recived = Find_robot_configuration();
+                                    break;
+                                case BackgroundThreadState.Download_files:
+                                    KeyValuePair<string, string> file = Remote_server_files_to_download.First();
+                                    Remote_server_files_to_download.Remove(file.Key);
+                                    File_download_http(file.Key, file.Value).Wait();
+                                    break;
+                                case BackgroundThreadState.Get_settings:
+                                    Get_robot_settings();
+                                    break;
+                                case BackgroundThreadState.Renew_network_connection:
+                                    Renew_communication_retry++;
+                                    if (Check_network_connection())
+                                        Check_for_new_files_to_download(Project_type);
+                                    break;
+                                case BackgroundThreadState.Insert_new_traslations:
+                                    TranslationRowType translation_key = New_translation_keys[0];
+                                    New_translation_keys.RemoveAt(0);
+                                    if (Languages_dictionary.Keys.Any(key => key.Source_string == translation_key.Source_string && key.Controller_name == translation_key.Controller_name))
+                                        Update_traslation_data_base(translation_key);
+                                    else
+                                        Insert_new_traslations(translation_key);
+                                    break;
+                                case BackgroundThreadState.Download_files_tamlates:
+                                    File_download_http(Http_server_folder_path + LOCAL_ZIP_FILE_NAME_LOCAL_DB_TAMPLATE, Application_local_folder_path + LOCAL_ZIP_FILE_NAME_LOCAL_DB_TAMPLATE).Wait();
+                                    Extract_zip_file(Application_local_folder_path + LOCAL_ZIP_FILE_NAME_LOCAL_DB_TAMPLATE, Application_local_folder_path + LOCAL_DB_FOLDER_NAME);
+                                    Local_db_tamplates_exist = true;
+                                    break;
+                                case BackgroundThreadState.Download_loacl_db:
+                                    LocalDatabaseBackupType backup = Remote_sql_server_tables_to_backup[0];
+                                    Remote_sql_server_tables_to_backup.RemoveAt(0);
+                                    new Server.API.AccessOleDbAPI()
+                                    {
+                                        Database_path = Local_sql_server_path.Dns_path,
+                                        Database_username = Local_sql_server_path.User_name,
+                                        Database_password = Local_sql_server_path.Password,
+                                        Database_initial_catalog = backup.Database_initial_catalog
+                                    }.Backup_sql_table_to_mdb_files(backup.Table, backup.Table_name, true);
+                                    break;
+                                case BackgroundThreadState.Download_stm_files:
+                                    File_download_http(Http_server_folder_path + LOCAL_ZIP_FILE_NAME_STM_PROGRAMER, Application_local_folder_path + LOCAL_ZIP_FILE_NAME_STM_PROGRAMER).Wait();
+                                    Extract_zip_file(Application_local_folder_path + LOCAL_ZIP_FILE_NAME_STM_PROGRAMER, SOFTWARE_PROGRAMER_FOLDER);
+                                    Stm_files_exist = true;
+                                    break;
+                                case BackgroundThreadState.Install_ble_drivers:
+                                    Install_com0com_driver();
+                                    break;
+                                case BackgroundThreadState.Save_debug_param:
+                                    DebugInfoType debug_row = Debug_selection_data_to_save[0];
+                                    Debug_selection_data_to_save.RemoveAt(0);
+                                    Add_debug_row_to_excel(debug_row);
+                                    break;
+                                default:
+                                    run_again = false;
+                                    break;
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            Catch_exception(ex, "Background_tasks_handler", 0, state.ToString());
+                            run_again = false;
+                        }
+                    }
+                }
+            }
+        }
         public static void Robot_lost_connection()
         {
             robot_lost_connection = 0;
@@ -217,7 +306,7 @@ namespace Server
                 Add_line_to_log_file("Robot Lost Connection", "index - " + robot_lost_connection + ", check connection time -" + Robot_Check_connection_time);
                 if (!Get_robot_debug_enable())
                 {
-                    if (Robot_get_type(force_get_version_again: true, wait_ms: get_version_wait) != RobotType.None)
+                    if (Robot_get_type(wait_for_ack: true, max_waiting_time: get_version_wait) != RobotType.None)
                     {
                         lost = false;
                     }
@@ -226,7 +315,7 @@ namespace Server
                 {
                     for(int i = 0; i < 3; i++)
                     {
-                        if (Robot_get_type(force_get_version_again: true, wait_ms: get_version_wait) != RobotType.None)
+                        if (Robot_get_type(wait_for_ack: true, max_waiting_time: get_version_wait) != RobotType.None)
                         {
                             lost = false;
                             break;

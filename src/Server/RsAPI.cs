@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using GlobalVariables;
+using static Server.GlobalVariables;
 
 #endregion
 

@@ -53,8 +53,9 @@ namespace Server
 
                 switch (robot_type)
                 {
-                    case RobotType.ClassicRobot:
-                    case RobotType.SAA_robot:
+                    case RobotType.RS_robot:
+                    case RobotType.RC_robot:
+                    case RobotType.RK_robot:
                         SW_Version_Programmer.FormMain software_programer = new SW_Version_Programmer.FormMain(update_version_data);
                         try
                         {
@@ -65,7 +66,7 @@ namespace Server
                                 uint received_pages = software_programer.Get_received_pages_number();
                                 uint total_pages = software_programer.Get_total_pages_number();
                                 double progress = (double)(received_pages * 100) / total_pages;
-                                Publish(new UpdateProgressBarEvent(ProcesState.burn, progress));
+                                Publish(new UpdateProgressBarEvent(ProcesState.burn, progress, "Burning"));
                             }
                             Thread.Sleep(SHORT_TIME_FOR_ROBOT_RESPONSE);
                             update_result = software_programer.m_result;
@@ -132,7 +133,7 @@ namespace Server
                         {
                             // Try send dummy message.
                             connection_ok = false;
-                            Wait_for_robot_response(ack: false, time_out: ROBOT_GET_MESSAGES_DEFAULT_TIME);
+                            Wait_for_robot_response(publish_response: false, max_waiting_time: ROBOT_GET_MESSAGES_DEFAULT_TIME);
                             for (int i = 0; i < 3; i++)
                             {
                                 if (Robot_dummy(300))

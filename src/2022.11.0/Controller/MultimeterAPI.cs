@@ -42,7 +42,7 @@ namespace Server
             Incoming_byte_auto_reset_event = new AutoResetEvent(true);
             Incoming_byte_auto_reset_event.Reset();
             Multimeter_communication_device = new ComPort(Incoming_byte_auto_reset_event);
-            Multimeter_communication_device.Dtr_enable(enable: true);
+            Multimeter_communication_device.Dtr_enable(status: true);
             if (incoming_communication_buffer_handler_thread != null) incoming_communication_buffer_handler_thread.Abort();
             incoming_communication_buffer_handler_thread = new System.Threading.Thread(new ThreadStart(this.Incoming_communication_handler))
             {

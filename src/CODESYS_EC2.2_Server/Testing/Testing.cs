@@ -56,14 +56,8 @@ namespace Server
         {
             switch (deviceType)
             {
-                case GlobalVariables.DeviceType.Unknown:
-                    break;
-                case GlobalVariables.DeviceType.Main_controller:
+                case GlobalVariables.DeviceType.Robot:
                     Robot_api = (RobotAPI)tested_robot;
-                    break;
-                case GlobalVariables.DeviceType.Computer:
-                    break;
-                case GlobalVariables.DeviceType.Generator:
                     break;
                 default:
                     break;

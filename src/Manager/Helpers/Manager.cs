@@ -14,25 +14,14 @@ namespace Server
     using System.Text;
     using System.Threading;
     using API;
-    using Devices;
     using Events;
-    using Hardware;
-    using Converters;
     using static GlobalVariables;
-    using Messages;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using Properties;
-    using Results.Exceptions;
-    using Results.Helpers;
-    using Results.Types;
-    using Software.Types;
     using System.Configuration;
     using System.Security.Principal;
     using System.Management;
-    using Server.Devices.Hardware;
-    using Software;
-    using Helpers;
 
     #endregion
 

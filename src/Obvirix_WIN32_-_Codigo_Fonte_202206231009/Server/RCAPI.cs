@@ -259,25 +259,6 @@ namespace Server
                         break;
                     }
 
-                case MiscellaneousType.eeprom_params_current_answer:
-                    {
-                        break;
-                    }
-
-                case MiscellaneousType.point_origin_setted:
-                    {
-                        break;
-                    }
-
-                case MiscellaneousType.coprocessor_download_started:
-                    {
-                        break;
-                    }
-                case MiscellaneousType.coprocessor_download_sn_template_choosen:
-                    {
-                        break;
-                    }
-
                 case MiscellaneousType.coprocessor_get_settings:
                     {
                         Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[1].parameter = incoming_packet[8];

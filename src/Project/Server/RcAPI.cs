@@ -97,9 +97,9 @@ namespace Server
             this.Response_info[2].api_parameters[89].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_6_ABSOLUTE_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_6_ABSOLUTE_VOLT);
             this.Response_info[2].api_parameters[90].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_7_ABSOLUTE_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_7_ABSOLUTE_VOLT);
             this.Response_info[2].api_parameters[91].parameter = API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_8_ABSOLUTE_VOLT >= num ? 0 : GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_8_ABSOLUTE_VOLT);
-            this.Manager.Robot_info.Software_test_id = (int)this.Response_info[2].api_parameters[73].parameter;
-            this.Manager.Robot_info.Software_release_id = (int)this.Response_info[2].api_parameters[5].parameter;
-            this.Manager.Robot_info.Model_id = (int)this.Response_info[2].api_parameters[4].parameter;
+            Manager.Robot_info.Software_test_id = (int)this.Response_info[2].api_parameters[73].parameter;
+            Manager.Robot_info.Software_release_id = (int)this.Response_info[2].api_parameters[5].parameter;
+            Manager.Robot_info.Model_id = (int)this.Response_info[2].api_parameters[4].parameter;
         }
     }
 }

@@ -37,7 +37,7 @@ namespace Server
             {
                 foreach (RobotCalibration robotCalibration in Enum.GetValues(typeof(RobotCalibration)))
                 {
-                    Manager.Robot_api.Robot_start_bit((byte)BitTestType.Calibration_Test, (int)robotCalibration);
+                    Manager.Robot_api.Robot_start_bit((byte)BitType.failure, (int)robotCalibration);
 
                     Bit_results_received.Reset();
                     if (Bit_results_received.WaitOne(1000) && Response_info[3].api_parameters[0].parameter == 0)
@@ -491,5 +491,70 @@ namespace Server
         }
 
         #endregion - Get Methods -
+
+        /// <summary>
+        /// EEPROM parameter ids used by the RS code. Ids come from Erase_operation_log (Communication/API/RsAPI.cs) and
+        /// RkAPI/RxAPI (DEBUG_MISC_BITMAP); the others are numbered in first-use order after the highest known id.
+        /// </summary>
+        public enum EepromParameterId
+        {
+            API_EEPROM_PARAM_ID_OPERATION_STAT_DATE_START_1 = 22,
+            API_EEPROM_PARAM_ID_DEBUG_MISC_BITMAP = 55,
+            API_EEPROM_PARAM_ID_OPERATION_STAT_TIME_START_1 = 77,
+            API_EEPROM_PARAM_ID_OPERATION_STAT_BATTERY_START_1 = 87,
+            API_EEPROM_PARAM_ID_OPERATION_STAT_BATTERY_PCT_1 = 227,
+            API_EEPROM_PARAM_ID_OPERATION_STAT_STOP_REASON_1 = 237,
+            API_EEPROM_PARAM_ID_OPERATION_STAT_LAWN_ZONE_STOP_1 = 247,
+            API_EEPROM_PARAM_ID_NUMBER_OF_WIRE_ZONES = 481,
+            API_EEPROM_PARAM_ID_NUMBER_OF_INTERNAL_ZONES = 482,
+            API_EEPROM_PARAM_ID_NUMBER_OF_S_ZONES = 483,
+            API_EEPROM_PARAM_ID_NUMBER_OF_CUT_DISK_ZONES = 484,
+            API_EEPROM_PARAM_ID_NUMBER_OF_OUT_OF_BOUNDARY_ZONES = 485,
+            API_EEPROM_PARAM_ID_NUMBER_OF_L_ZONES = 486,
+            API_EEPROM_PARAM_ID_PROGRAM_A_ENABLE = 487,
+            API_EEPROM_PARAM_ID_A_SELECTABLE = 488,
+            API_EEPROM_PARAM_ID_A_MOWING_CUT_OVERLAP = 489,
+            API_EEPROM_PARAM_ID_GRASS_CUT_INTERVAL_PROGRAM_A = 490,
+            API_EEPROM_PARAM_ID_INVERT_FIRST_MOW_DIRECTION_ZONE_A = 491,
+            API_EEPROM_PARAM_ID_INTERNAL_MOWING_ZONE_A = 492,
+            API_EEPROM_PARAM_ID_MAIN_AREA_FIRST_SZ_INDEX = 493,
+            API_EEPROM_PARAM_ID_ZONE_A_WIRE_CRAWL = 494,
+            API_EEPROM_PARAM_ID_PROGRAM_B_ENABLE = 495,
+            API_EEPROM_PARAM_ID_B_SELECTABLE = 496,
+            API_EEPROM_PARAM_ID_B_MOWING_CUT_OVERLAP = 497,
+            API_EEPROM_PARAM_ID_GRASS_CUT_INTERVAL_PROGRAM_B = 498,
+            API_EEPROM_PARAM_ID_INVERT_FIRST_MOW_DIRECTION_ZONE_B = 499,
+            API_EEPROM_PARAM_ID_INTERNAL_MOWING_ZONE_B = 500,
+            API_EEPROM_PARAM_ID_A_AREA_FIRST_SZ_INDEX = 501,
+            API_EEPROM_PARAM_ID_ZONE_B_WIRE_CRAWL = 502,
+            API_EEPROM_PARAM_ID_PROGRAM_C_ENABLE = 503,
+            API_EEPROM_PARAM_ID_C_SELECTABLE = 504,
+            API_EEPROM_PARAM_ID_C_MOWING_CUT_OVERLAP = 505,
+            API_EEPROM_PARAM_ID_GRASS_CUT_INTERVAL_PROGRAM_C = 506,
+            API_EEPROM_PARAM_ID_INVERT_FIRST_MOW_DIRECTION_ZONE_C = 507,
+            API_EEPROM_PARAM_ID_INTERNAL_MOWING_ZONE_C = 508,
+            API_EEPROM_PARAM_ID_B_AREA_FIRST_SZ_INDEX = 509,
+            API_EEPROM_PARAM_ID_ZONE_C_WIRE_CRAWL = 510,
+            API_EEPROM_PARAM_ID_SUB_ZONE_1_ENABLE = 511,
+            API_EEPROM_PARAM_ID_SZ1_MOWING_CUT_OVERLAP = 512,
+            API_EEPROM_PARAM_ID_SZ1_ENABLE_INTERNAL_MOW = 513,
+            API_EEPROM_PARAM_ID_SZ_1_INDEX = 514,
+            API_EEPROM_PARAM_ID_SZ_1_WIRE_CRAWL = 515,
+            API_EEPROM_PARAM_ID_SUB_ZONE_2_ENABLE = 516,
+            API_EEPROM_PARAM_ID_SZ2_MOWING_CUT_OVERLAP = 517,
+            API_EEPROM_PARAM_ID_SZ2_ENABLE_INTERNAL_MOW = 518,
+            API_EEPROM_PARAM_ID_SZ_2_INDEX = 519,
+            API_EEPROM_PARAM_ID_SZ_2_WIRE_CRAWL = 520,
+            API_EEPROM_PARAM_ID_SUB_ZONE_3_ENABLE = 521,
+            API_EEPROM_PARAM_ID_SZ3_MOWING_CUT_OVERLAP = 522,
+            API_EEPROM_PARAM_ID_SZ3_ENABLE_INTERNAL_MOW = 523,
+            API_EEPROM_PARAM_ID_SZ_3_INDEX = 524,
+            API_EEPROM_PARAM_ID_SZ_3_WIRE_CRAWL = 525,
+            API_EEPROM_PARAM_ID_SUB_ZONE_4_ENABLE = 526,
+            API_EEPROM_PARAM_ID_SZ4_MOWING_CUT_OVERLAP = 527,
+            API_EEPROM_PARAM_ID_SZ4_ENABLE_INTERNAL_MOW = 528,
+            API_EEPROM_PARAM_ID_SZ_4_INDEX = 529,
+            API_EEPROM_PARAM_ID_SZ_4_WIRE_CRAWL = 530
+        }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using static GlobalVariables;
+using static Server.GlobalVariables;
 
 namespace Server.Data_History
 {

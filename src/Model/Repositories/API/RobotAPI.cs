@@ -399,7 +399,7 @@ namespace Server
         public void Robot_packet_send(byte[] outgoing_packet)
         {
             var communication_device = (object)Communication_device;
-            outgoing_packets_queue.Enqueue(outgoing_packet, ref communication_device);
+            outgoing_packets_queue.Enqueue(outgoing_packet, ref communication_device, 0);
         }
 
         public   bool  Mutex_lock(Mutex mutex ) {
@@ -1484,6 +1484,28 @@ namespace Server
         public virtual void Erase_battery_run_time_log()
         {
 
+        }
+
+        public virtual Dictionary<int, bool> Get_calibrations_state()
+        {
+            return new Dictionary<int, bool>();
+        }
+
+        public virtual bool Robot_get_rom_crc(bool wait_for_ack = false, int max_waiting_time = 500)
+        {
+            return false;
+        }
+
+        public virtual void Get_sd_card_files_name()
+        {
+        }
+
+        public virtual void Get_sd_card_files_content(List<string> files_name)
+        {
+        }
+
+        public virtual void Delete_sd_card_file(List<string> files_name)
+        {
         }
 
         

@@ -6,8 +6,6 @@ using System.Linq;
 using System.Management;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using static Server.API.BitAPI;
-using static Server.API.BitManagmentAPI;
 using static Server.GlobalVariables;
 using Server.Events;
 using System.Text.RegularExpressions;
@@ -435,7 +433,7 @@ namespace Server
 
                     for (int counter = 1; counter <= counter_max; counter++)
                     {
-                        if (!Set_robot_eeprom_param(id, (uint)data, parameter_timeout: LONG_TIME_FOR_ROBOT_RESPONSE))
+                        if (!Set_robot_eeprom_param(id, (uint)data, wait_for_ack: true, max_waiting_time: LONG_TIME_FOR_ROBOT_RESPONSE))
                         {
                             if (counter == counter_max)
                             {
@@ -474,7 +472,7 @@ namespace Server
         {
             switch (dealer_detail)
             {
-                case DealerDetails.Logo_image:
+                case DealerDetails.logo_path:
                     string filename = Path.GetFileName(dealer_logo_path);
                     if (filename != string.Empty && !File.Exists(Application_local_folder_path + "Company Settings\\" + filename))
                         File.Copy(dealer_logo_path, Application_local_folder_path + "Company Settings\\" + filename);

@@ -136,6 +136,12 @@ namespace Server
             Three_ohm   = 3
         };
 
+        public enum Port_types : int
+        {
+            Input       = 0,
+            Output      = 1
+        };
+
         // ******************************************************
         //
         // Build_api_messages

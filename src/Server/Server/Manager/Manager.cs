@@ -11,14 +11,8 @@ namespace Server
     using System.Linq;
     using System.Runtime.CompilerServices;
     using System.Threading;
-    using Manager_API;
-    using SVP_API;
-    using SVP_API.Enum;
     using Newtonsoft.Json;
     using System.Management;
-    using STM32_API;
-    using STMicroelectronics.STM32.GeneralHandlerDll;
-    using Security;
     using Server.Events;
 
     /// <summary>Manager class</summary>
@@ -269,7 +263,7 @@ namespace Server
 //! check connection pressed - true
 //! Not checking connection pressed - false
 //! Check connection time(optional), if robot connected this timeer in in use, and if not default time  to try to find the robot
-        public static void Robot_check_connection(bool check_connection_enable, int check_connection_time = -1)
+        public static void Robot_check_connection(bool check_connection_enable = true, int check_connection_time = -1)
         {
             // Start/stop search robot thread.
             Robot_connection_enable = check_connection_enable;
@@ -304,7 +298,7 @@ namespace Server
             Robot_connection_thread_delay_time = disable_time; 
         }
             
-        public static void Robot_enable_keep_alive(bool connector_keep_alive_enable, int connector_keep_alive_time = -1)
+        public static void Robot_enable_keep_alive(bool connector_keep_alive_enable = true, int connector_keep_alive_time = -1)
         {
             // Start/stop search robot thread.
             Robot_connector_keep_alive_enable = connector_keep_alive_enable;
@@ -316,7 +310,7 @@ namespace Server
             else Robot_connector_keep_alive_time = connector_keep_alive_time;
         }
 
-        public static void Robot_reset_sleep_counter(bool reset_sleep_enable, int reset_sleep_time = -1)
+        public static void Robot_reset_sleep_counter(bool reset_sleep_enable = true, int reset_sleep_time = -1)
         {
             // Start/stop reset sleep counter thread.
             Robot_reset_sleep_counter_enable = reset_sleep_enable;

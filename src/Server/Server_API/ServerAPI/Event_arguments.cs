@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Server.Data_History;
-using static Server.API.GlobalVariables;
-using static Server.API.RobotAPI;
+using static Server.GlobalVariables;
+using static Server.RobotAPI;
 
 namespace Server.Events
 {
@@ -91,18 +91,18 @@ namespace Server.Events
         public DataTable Operation_stop_states;
         public DataTable Operation_stop_event_types;
         public List<RobotoolsTranslateUserType> Robotools_translate_user;
-        public LanguageTableEvent(DataTable language_table = null, DataTable admin_table = null, List<RobotoolsTranslateUserType> robotools_translate_user = null, DataTable stop_reasons = null, DataTable departure_disable_reasons = null, DataTable text_messages = null, DataTable edge_end_reasons_table = null, DataTable edge_near_wire_end_reasons = null, DataTable operation_stop_states = null, DataTable operation_stop_event_types = null)
+        public LanguageTableEvent(DataTable language_table = null, DataTable admin_table = null, List<RobotoolsTranslateUserType> robotools_translate_user = null, DataTable stop_reasons_data_table = null, DataTable departure_disable_reasons_data_table = null, DataTable text_messages_data_table = null, DataTable edge_end_reasons_data_table = null, DataTable edge_near_wire_end_reasons_data_table = null, DataTable operation_stop_states_data_table = null, DataTable operation_stop_event_types_data_table = null)
         {
             Language_table = language_table;
             Admin_table = admin_table;
-            Stop_reasons = stop_reasons;
-            Departure_disable_reasons = departure_disable_reasons;
+            Stop_reasons = stop_reasons_data_table;
+            Departure_disable_reasons = departure_disable_reasons_data_table;
             Robotools_translate_user = robotools_translate_user;
-            Text_messages = text_messages;
-            Edge_end_reasons_table = edge_end_reasons_table;
-            Edge_near_wire_end_reasons = edge_near_wire_end_reasons;
-            Operation_stop_states = operation_stop_states;
-            Operation_stop_event_types = operation_stop_event_types;
+            Text_messages = text_messages_data_table;
+            Edge_end_reasons_table = edge_end_reasons_data_table;
+            Edge_near_wire_end_reasons = edge_near_wire_end_reasons_data_table;
+            Operation_stop_states = operation_stop_states_data_table;
+            Operation_stop_event_types = operation_stop_event_types_data_table;
         }
     }
 

@@ -220,7 +220,7 @@ namespace Server
                     mainboard_replacement_result += "1. Drive Calibration." + Environment.NewLine;
                 }
 
-                Robot_reset();
+                Robot_reset(true);
                 Publish(new MainboardReplecementEvent(mainboard_replacement_result, false, false));
                 Robot_check_calibration_state();
                 Get_robot_eeprom_strings(0, -1);
@@ -626,7 +626,7 @@ namespace Server
 
                                 if (Ble_selected_device == string.Empty)
                                 {
-                                    Publish(new ServerSettingEvent(ble_device_list: current_device.Scan()));
+                                    Publish(new ServerSettingEvent(ble_devices: current_device.Scan()));
                                 }
                                 else
                                 {

@@ -1,6 +1,5 @@
 using System.IO.Ports;
 using System.Xml.Serialization;
-using RobinAPI;
 using Newtonsoft.Json;
 
 namespace Server
