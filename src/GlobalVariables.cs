@@ -2008,7 +2008,7 @@ namespace Server
                 if (Count > index & index >= 0)
                 {
                     OutgoingPacketsQueueItem item = m_items[index];
-                    if (item.End_time < DateTime.Now)
+                    if (item.End_time != new DateTime() && item.End_time < DateTime.Now)
                     {
                         timeout = true;
                     }

@@ -5,6 +5,7 @@ using static Server.GlobalVariables;
 
 namespace Server.Tests
 {
+    [Collection("1 Frames")]
     public class RobotFrameTests
     {
         [Fact]

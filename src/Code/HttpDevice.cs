@@ -282,9 +282,9 @@ namespace Server
                         command.Append(packet_to_send[i + offset].ToString("X02"));
                     }
 
+                    DateTime start_time = DateTime.MinValue;
                     while (retry_attempt < MAX_CONNECTION_RETRY)
                     {
-                        DateTime start_time = DateTime.Now;
                         while (DateTime.Now.Subtract(start_time).TotalMilliseconds < Http_request_retry_wait_time)
                         {
                             Thread.Sleep(100);

@@ -47,11 +47,13 @@ namespace Server
 
             Serial_port.WriteTimeout = 500;
 
-            Ports_name = Get_available_ports();
+            try { Ports_name = Get_available_ports(); }
+            catch (NotImplementedException) { Ports_name = new List<string>(); } // no WMI (Mono)
             Manager.Publish(new ServerSettingEvent() { Server_com_ports = Ports_name });
 
             Serial_port.WriteTimeout = WRITE_TIMEOUT;
-            Serial_port.ReceivedBytesThreshold = 1;
+            try { Serial_port.ReceivedBytesThreshold = 1; }
+            catch (NotImplementedException) { } // not in Mono's SerialPort
             Serial_port.DataReceived += new SerialDataReceivedEventHandler(Incoming_Handler);
 
             Incomming_buffer = new byte[COM_INCOMING_BUFFER_BYTES_NUMBER_MAX];

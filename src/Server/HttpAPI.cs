@@ -32,7 +32,8 @@ namespace Server
                 return ex.Message;
             }
 
-            return reader.ReadToEnd().ToString();
+            using (reader)
+                return reader.ReadToEnd().ToString();
         }
 
         public static string Get_command_ross(string get_referer, string get_data, int? timeout = null)

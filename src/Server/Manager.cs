@@ -233,7 +233,10 @@ namespace Server
                                     File_download_http(file.Key, file.Value).Wait();
                                     break;
                                 case BackgroundThreadState.Get_settings:
-                                    Get_robot_settings();
+                                    if (Robot_api.Get_robot_connection_type() == ConnectionType.Http_client)
+                                        run_again = false; // the connection thread reads the settings of a remote robot itself
+                                    else
+                                        Get_robot_settings();
                                     break;
                                 case BackgroundThreadState.Renew_network_connection:
                                     Renew_communication_retry++;

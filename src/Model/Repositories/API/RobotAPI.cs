@@ -232,7 +232,8 @@ namespace Server
                     Communication_device.Try_open();
                     break;
                 case ConnectionType.Http_client:
-                    Communication_device = new HttpClientDevice(Incoming_auto_reset_event);
+                    if (!(Communication_device is HttpClientDevice))
+                        Communication_device = new HttpClientDevice(Incoming_auto_reset_event);
                     break;
             }
         }
@@ -363,24 +364,25 @@ namespace Server
                     }
 
                     var packet_index_data = outgoing_packets_queue.Dequeue(packet_index);
+                    CommunicationType packet_device = null;
                     
                     if (packet_index_data != null)
                     {
                         packet_data = packet_index_data.Values;
-                        Communication_device = (CommunicationType)packet_index_data.Communication;
+                        packet_device = (CommunicationType)packet_index_data.Communication;
                     }
                     
                     if (packet_data != null)
                         if (packet_data.Count() > 1)
                             if (packet_data.Count() >= packet_data[1])
-                                if (Communication_device.Is_open())
+                                if (packet_device.Is_open())
                                 {
                                     if (Connection_type != ConnectionType.Ble)
-                                        Communication_device.Write(packet_data, 0, packet_data[1]);
+                                        packet_device.Write(packet_data, 0, packet_data[1]);
                                     else
                                         for (int i = 0; i < packet_data[1]; i += 10)
                                         {
-                                            Communication_device.Write(packet_data, i, packet_data[1] - i > 10 ? 10 : packet_data[1] - i);
+                                            packet_device.Write(packet_data, i, packet_data[1] - i > 10 ? 10 : packet_data[1] - i);
                                             System.Threading.Thread.Sleep(5);
                                         }
                                 }
@@ -639,7 +641,6 @@ namespace Server
         {
             if ((incoming_packet[4] == Packet_id_1) && (incoming_packet[5] == Packet_id_2))
             {
-                Eeprom_params_received.Set();
                 int index = 1;
                 Response_info[message_id].api_parameters[0].parameter = (incoming_packet[1] - 7) / 4;
                 Requested_eeprom_param_value = (int)GlobalFunctions.Convert_byte_array_to_slong_value(incoming_packet, 6);
@@ -650,6 +651,7 @@ namespace Server
                     Response_info[message_id].api_parameters[index].parameter = param_value;
                     index++;
                 }
+                Eeprom_params_received.Set();
             }
         }
 

@@ -501,7 +501,7 @@ namespace Server
                 Robot_api.Robot_get_eeprom_params(message_id, (short)(first_param_index + number_of_params_received), number_of_params_to_get, get_default_params, false, SHORT_TIME_FOR_ROBOT_RESPONSE);
 
                 Robot_api.Eeprom_params_received.Reset();
-                if (Robot_api.Eeprom_params_received.WaitOne(SHORT_TIME_FOR_ROBOT_RESPONSE)) // Wait for parameter recive.
+                if (Robot_api.Eeprom_params_received.WaitOne(wait_for_param_recive)) // Wait for parameter recive.
                 {
                     int params_recived_from_robot = (int)Robot_api.Response_info[message_id].api_parameters[0].parameter;
                     if (Devices[0].Connection_type == GlobalVariables.ConnectionType.Http_client){

@@ -1,0 +1,265 @@
+#!/usr/bin/env python3
+"""Stand-in for the remote-access relay server (RemoteRobotConnection.asmx) and for the RX robot behind it.
+
+The relay answers the four calls that HttpClientDevice (src/Code/HttpDevice.cs) makes, in the RemoteClient XML
+that XmlControl parses: CreateRemoteSession, RemoteClientPushData, RemoteClientPullData and DropRemoteSession.
+Every call must carry the MD5 "&Code=" of its query. Frames pushed into an open session go to the robot; the
+robot's replies wait in the session until the next pull.
+
+The robot answers frames as an RX robot does (family byte 3): configuration, EEPROM strings and parameters and
+their defaults (held in memory, so a set is seen by a later get), miscellaneous eeprom_param_id_number,
+telemetry, acknowledge, reset and dummy, user messages and BIT. Its identity and values come from robot.json.
+
+Besides the relay calls: GET /stand-in/state gives what the robot has received (message counts) as JSON, and
+GET /stand-in/power?on=0|1 switches the robot off and on (off: it answers nothing).
+
+Usage: relay.py [address] [port]   (default 127.0.0.2 80)
+"""
+import hashlib
+import json
+import os
+import sys
+import threading
+import time
+from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+from urllib.parse import parse_qs, urlsplit
+
+SALT = "CRC_SALT_PLACEHOLDER"
+UART = 30
+SOC = 0xAA
+SESSION_PASSED, SESSION_OPEN = 1, 2
+
+MESSAGES = ["", "A2d", "Telemetry", "Bit", "Acknowledge", "Dummy", "Eeprom_param_get", "Eeprom_param_set",
+            "Factory_default", "Eeprom_string_get", "Menu_place_set", "Fake_button_press", "Eeprom_param_get_default",
+            "Final_test_enable", "Reset", "Robot_configuration", "Sleep", "Charge_prepare", "Charge_exit", "Mow_motor",
+            "Drive_navigation", "Automatic_operation", "Miscellaneous", "eeprom_string_set", "drive_motor",
+            "eeprom_params_get", "remote_control", "user_message", "special_information", "external_data",
+            "eeprom_default_params_get", "eeprom_params_set", "eeprom_params_get_1", "robot_operation_information_get",
+            "rom_memory_test"]
+MISC_EEPROM_PARAM_ID_NUMBER = 3
+BIT_ACK_ID = 0x50
+TELEMETRY_LENGTH = 101
+RESET_TIME = 0.3
+
+
+def u16(value):
+    return [(value >> 8) & 0xFF, value & 0xFF]
+
+
+def s32(value):
+    value &= 0xFFFFFFFF
+    return [(value >> 24) & 0xFF, (value >> 16) & 0xFF, (value >> 8) & 0xFF, value & 0xFF]
+
+
+def to_signed32(value):
+    return value - (1 << 32) if value & 0x80000000 else value
+
+
+def frame(message_id, pid1, pid2, payload=()):
+    packet = [SOC, 0, UART, message_id, pid1, pid2] + list(payload)
+    packet[1] = len(packet) + 1
+    packet.append(~sum(packet) & 0xFF)
+    return bytes(packet)
+
+
+class Robot:
+    def __init__(self, data):
+        self.data = data
+        self.strings = {int(k): v for k, v in data["strings"].items()}
+        self.highest_param_id = data["highest_param_id"]
+        self.defaults = [data["default_value"]] * (self.highest_param_id + 1)
+        for key, value in data["defaults"].items():
+            self.defaults[int(key)] = value
+        self.values = list(self.defaults)
+        for key, value in data["values"].items():
+            self.values[int(key)] = value
+        self.received = {}
+        self.powered = True
+        self.asleep_until = 0.0
+        self.inbox = bytearray()
+
+    def serial_number(self):
+        return self.strings.get(2, "")
+
+    def take(self, data):
+        """Bytes pushed by the PC; returns the robot's replies to the whole frames among them."""
+        self.inbox += data
+        replies = bytearray()
+        while True:
+            start = self.inbox.find(SOC)
+            if start < 0:
+                self.inbox.clear()
+                break
+            del self.inbox[:start]
+            if len(self.inbox) < 2 or len(self.inbox) < self.inbox[1]:
+                break
+            packet = bytes(self.inbox[:self.inbox[1]])
+            del self.inbox[:len(packet)]
+            if len(packet) >= 7 and packet[-1] == (~sum(packet[:-1]) & 0xFF):
+                replies += self.answer(packet)
+        return bytes(replies)
+
+    def count(self, name):
+        self.received[name] = self.received.get(name, 0) + 1
+
+    def answer(self, packet):
+        if packet[2] != UART:
+            return b""
+        message_id, pid1, pid2 = packet[3], packet[4], packet[5]
+        name = MESSAGES[message_id] if message_id < len(MESSAGES) else str(message_id)
+        if name == "Miscellaneous":
+            name += "/%d" % ((packet[6] << 8) | packet[7])
+        self.count(name)
+        if not self.powered or time.time() < self.asleep_until:
+            return b""
+        ack = frame(4, pid1, pid2)
+        data = self.data
+        if message_id == 15:
+            return frame(15, data["family"], data["software_configuration"],
+                         u16(data["software_release"]) + [data["mainboard_version"]])
+        if message_id == 9:
+            string_id = (packet[6] << 8) | packet[7]
+            return frame(9, pid1, string_id & 0xFF, self.strings.get(string_id, "").encode("ascii"))
+        if message_id in (6, 12):
+            param_id = (packet[6] << 8) | packet[7]
+            table = self.values if message_id == 6 else self.defaults
+            return frame(message_id, pid1, pid2, s32(table[param_id]) if param_id <= self.highest_param_id else [])
+        if message_id in (25, 30):
+            first, last = (packet[6] << 8) | packet[7], (packet[8] << 8) | packet[9]
+            table = self.values if message_id == 25 else self.defaults
+            payload = []
+            for param_id in range(first, min(last, self.highest_param_id) + 1):
+                payload += s32(table[param_id])
+            return frame(message_id, pid1, pid2, payload)
+        if message_id == 7:
+            param_id = (packet[6] << 8) | packet[7]
+            if param_id <= self.highest_param_id:
+                self.values[param_id] = to_signed32(int.from_bytes(packet[9:13], "big"))
+            return ack
+        if message_id == 23:
+            string_id, length = (packet[6] << 8) | packet[7], packet[9]
+            self.strings[string_id] = packet[10:10 + length].decode("ascii")
+            return ack
+        if message_id == 22:
+            misc_type = (packet[6] << 8) | packet[7]
+            if misc_type == MISC_EEPROM_PARAM_ID_NUMBER:
+                return frame(22, 0, 0, u16(misc_type) + u16(self.highest_param_id) + u16(max(self.strings)))
+            return b""
+        if message_id == 2:
+            payload = [0] * (TELEMETRY_LENGTH - 7)
+            for offset, (size, value) in ((int(k), v) for k, v in data["telemetry"].items() if not k.startswith("_")):
+                payload[offset - 6:offset - 6 + size] = list((value & ((1 << 8 * size) - 1)).to_bytes(size, "big"))
+            return frame(2, pid1, pid2, payload)
+        if message_id == 14:
+            self.asleep_until = time.time() + RESET_TIME
+            return ack
+        if message_id == 5:
+            return ack
+        if message_id == 8:
+            self.values = list(self.defaults)
+            return ack
+        if message_id == 27:
+            message = data["user_message"]
+            message_id = u16(message["message_id"])
+            return frame(27, message["bitmap"], message_id[0],
+                         message_id[1:] + u16(message["stop_reason"]) + u16(message["failure_id"]))
+        if message_id == 3:
+            results = data["bit_results"].get("%d/%d" % (packet[6], packet[7]), [0])
+            payload = u16(len(results) - 1)
+            for value in results:
+                payload += u16(value & 0xFFFF)
+            return frame(4, BIT_ACK_ID, BIT_ACK_ID) + frame(3, BIT_ACK_ID, BIT_ACK_ID, payload)
+        return b""
+
+
+class Relay:
+    def __init__(self, robot):
+        self.robot = robot
+        self.sessions = {}
+        self.next_session_id = 1000
+        self.lock = threading.Lock()
+
+    def call(self, name, query):
+        with self.lock:
+            session_id = int(query.get("sessionid", ["0"])[0] or 0)
+            if name == "CreateRemoteSession":
+                if query.get("sn", [""])[0] != self.robot.serial_number():
+                    return SESSION_PASSED, self.new_session(None), ""
+                if session_id not in self.sessions:
+                    session_id = self.new_session(bytearray())
+                elif self.sessions[session_id] is None:
+                    self.sessions[session_id] = bytearray()
+                return SESSION_OPEN, session_id, ""
+            if name == "DropRemoteSession":
+                self.sessions.pop(session_id, None)
+                return SESSION_PASSED, session_id, ""
+            outbox = self.sessions.get(session_id)
+            if outbox is None:
+                return 0, session_id, ""
+            if name == "RemoteClientPushData":
+                outbox += self.robot.take(bytes.fromhex(query.get("message", [""])[0]))
+                return SESSION_PASSED, session_id, ""
+            if name == "RemoteClientPullData":
+                message = outbox.hex().upper()
+                outbox.clear()
+                return SESSION_PASSED, session_id, message
+        return 0, 0, ""
+
+    def new_session(self, outbox):
+        session_id = self.next_session_id
+        self.next_session_id += 1
+        self.sessions[session_id] = outbox
+        return session_id
+
+
+class Handler(BaseHTTPRequestHandler):
+    relay = None
+
+    def do_GET(self):
+        url = urlsplit(self.path)
+        query = parse_qs(url.query, keep_blank_values=True)
+        if url.path.startswith("/stand-in/"):
+            return self.stand_in(url.path[len("/stand-in/"):], query)
+        name = url.path.rsplit("/", 1)[-1]
+        signed, _, code = (name + "?" + url.query).rpartition("&Code=")
+        if hashlib.md5((signed + SALT).encode("ascii")).hexdigest() != code:
+            return self.reply(0, 0, "", "Bad request code")
+        status, session_id, message = self.relay.call(name, query)
+        self.reply(status, session_id, message, "")
+
+    def stand_in(self, name, query):
+        robot = self.relay.robot
+        with self.relay.lock:
+            if name == "power":
+                robot.powered = query.get("on", ["1"])[0] != "0"
+            body = json.dumps({"powered": robot.powered, "received": robot.received,
+                               "sessions": sorted(self.relay.sessions)})
+        self.send(body.encode(), "application/json")
+
+    def reply(self, status, session_id, message, error):
+        body = ('<?xml version="1.0" encoding="utf-8"?>\n<RemoteClient><status>%d</status><id>%d</id>'
+                '<message>%s</message><error_message>%s</error_message></RemoteClient>'
+                % (status, session_id, message, error))
+        self.send(body.encode(), "text/xml; charset=utf-8")
+
+    def send(self, body, content_type):
+        self.send_response(200)
+        self.send_header("Content-Type", content_type)
+        self.send_header("Content-Length", str(len(body)))
+        self.end_headers()
+        self.wfile.write(body)
+
+    def log_message(self, *args):
+        pass
+
+
+def main():
+    address = sys.argv[1] if len(sys.argv) > 1 else "127.0.0.2"
+    port = int(sys.argv[2]) if len(sys.argv) > 2 else 80
+    with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), "robot.json")) as data_file:
+        Handler.relay = Relay(Robot(json.load(data_file)))
+    ThreadingHTTPServer((address, port), Handler).serve_forever()
+
+
+if __name__ == "__main__":
+    main()

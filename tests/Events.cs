@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Server.Events;
+using Xunit;
+using Xunit.Abstractions;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("Server.Tests.CollectionsByName", "Server.Tests")]
+
+namespace Server.Tests
+{
+    /// <summary>Records every event that Publisher raises, for the tests to wait on.</summary>
+    public static class Events
+    {
+        private static readonly List<BaseEventArgs> seen = new List<BaseEventArgs>();
+
+        static Events()
+        {
+            Publisher.Instance.Raise_custom_event += (sender, e) =>
+            {
+                lock (seen)
+                {
+                    seen.Add(e);
+                    Monitor.PulseAll(seen);
+                }
+            };
+        }
+
+        /// <summary>Where the next event will stand: wait from here for what a call causes.</summary>
+        public static int Mark()
+        {
+            lock (seen)
+                return seen.Count;
+        }
+
+        public static T Wait<T>(int from, Func<T, bool> match = null, int timeout = 20000) where T : BaseEventArgs
+        {
+            DateTime deadline = DateTime.Now.AddMilliseconds(timeout);
+            lock (seen)
+            {
+                while (true)
+                {
+                    T found = seen.Skip(from).OfType<T>().FirstOrDefault(e => match == null || match(e));
+                    TimeSpan left = deadline - DateTime.Now;
+                    if (found != null || left <= TimeSpan.Zero)
+                        return found;
+                    Monitor.Wait(seen, left);
+                }
+            }
+        }
+    }
+
+    /// <summary>Manager is static: the test collections run one after the other, in the order of their names.</summary>
+    public class CollectionsByName : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
+        {
+            return collections.OrderBy(collection => collection.DisplayName, StringComparer.Ordinal);
+        }
+    }
+}
