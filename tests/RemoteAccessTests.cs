@@ -131,8 +131,8 @@ namespace Server.Tests
         public void D2_one_parameter_its_default_and_one_string_are_read()
         {
             RelayRobot.Connected();
-            Assert.Equal((long)RelayRobot.Data["values"]["150"], Manager.Get_robot_eeprom_parameter_value_by_index(150));
-            Assert.Equal((long)RelayRobot.Data["defaults"]["96"], Manager.Get_robot_eeprom_parameter_value_by_index(96, true));
+            Assert.Equal((long)RelayRobot.Data["values"]["141"], Manager.Get_robot_eeprom_parameter_value_by_index(141));
+            Assert.Equal((long)RelayRobot.Data["defaults"]["141"], Manager.Get_robot_eeprom_parameter_value_by_index(141, true));
             Assert.Equal((string)RelayRobot.Data["strings"]["3"], Manager.Get_robot_eeprom_string_value_by_id(3));
         }
 
@@ -140,16 +140,16 @@ namespace Server.Tests
         public void D3_a_written_parameter_and_string_are_read_back()
         {
             RelayRobot.Connected();
-            Assert.True(Manager.Set_robot_eeprom_param(200, 123456, wait_for_ack: true));
-            Assert.Equal(123456, Manager.Get_robot_eeprom_parameter_value_by_index(200));
             try
             {
+                Assert.True(Manager.Set_robot_eeprom_param(370, 123456, wait_for_ack: true));
+                Assert.Equal(123456, Manager.Get_robot_eeprom_parameter_value_by_index(370));
                 Assert.True(Manager.Set_robot_eeprom_string(13, "2525"));
                 Assert.Equal("2525", Manager.Get_robot_eeprom_string_value_by_id(13));
             }
             finally
             {
-                Manager.Set_robot_eeprom_string(13, (string)RelayRobot.Data["strings"]["13"]);
+                RelayRobot.State("reload");
             }
         }
 

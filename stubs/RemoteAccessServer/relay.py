@@ -7,11 +7,13 @@ Every call must carry the MD5 "&Code=" of its query. Frames pushed into an open 
 robot's replies wait in the session until the next pull.
 
 The robot answers frames as an RX robot does (family byte 3): configuration, EEPROM strings and parameters and
-their defaults (held in memory, so a set is seen by a later get), miscellaneous eeprom_param_id_number,
-telemetry, acknowledge, reset and dummy, user messages and BIT. Its identity and values come from robot.json.
+their defaults (held in memory, so a set is seen by a later get; a set of an unknown id is not acknowledged),
+miscellaneous eeprom_param_id_number, telemetry, A2D readings, acknowledge, reset and dummy, factory default,
+user messages and BIT; it keeps the clock it is given (external_data). Its identity and values come from robot.json.
 
-Besides the relay calls: GET /stand-in/state gives what the robot has received (message counts) as JSON, and
-GET /stand-in/power?on=0|1 switches the robot off and on (off: it answers nothing).
+Besides the relay calls: GET /stand-in/state gives what the robot has received (message counts, the last frame of
+each kind from its packet ids on, its clock) as JSON, GET /stand-in/power?on=0|1 switches the robot off and on (off:
+it answers nothing) and GET /stand-in/reload reloads its memory from robot.json.
 
 Usage: relay.py [address] [port]   (default 127.0.0.2 80)
 """
@@ -37,6 +39,7 @@ MESSAGES = ["", "A2d", "Telemetry", "Bit", "Acknowledge", "Dummy", "Eeprom_param
             "eeprom_default_params_get", "eeprom_params_set", "eeprom_params_get_1", "robot_operation_information_get",
             "rom_memory_test"]
 MISC_EEPROM_PARAM_ID_NUMBER = 3
+EXTERNAL_DATA_DATE_AND_TIME = 1
 BIT_ACK_ID = 0x50
 TELEMETRY_LENGTH = 101
 RESET_TIME = 0.3
@@ -64,6 +67,15 @@ def frame(message_id, pid1, pid2, payload=()):
 
 class Robot:
     def __init__(self, data):
+        self.load(data)
+        self.received = {}
+        self.last = {}
+        self.clock = ""
+        self.powered = True
+        self.asleep_until = 0.0
+        self.inbox = bytearray()
+
+    def load(self, data):
         self.data = data
         self.strings = {int(k): v for k, v in data["strings"].items()}
         self.highest_param_id = data["highest_param_id"]
@@ -73,10 +85,6 @@ class Robot:
         self.values = list(self.defaults)
         for key, value in data["values"].items():
             self.values[int(key)] = value
-        self.received = {}
-        self.powered = True
-        self.asleep_until = 0.0
-        self.inbox = bytearray()
 
     def serial_number(self):
         return self.strings.get(2, "")
@@ -110,6 +118,7 @@ class Robot:
         if name == "Miscellaneous":
             name += "/%d" % ((packet[6] << 8) | packet[7])
         self.count(name)
+        self.last[name] = packet[4:-1].hex().upper()
         if not self.powered or time.time() < self.asleep_until:
             return b""
         ack = frame(4, pid1, pid2)
@@ -133,8 +142,9 @@ class Robot:
             return frame(message_id, pid1, pid2, payload)
         if message_id == 7:
             param_id = (packet[6] << 8) | packet[7]
-            if param_id <= self.highest_param_id:
-                self.values[param_id] = to_signed32(int.from_bytes(packet[9:13], "big"))
+            if param_id > self.highest_param_id:
+                return b""
+            self.values[param_id] = to_signed32(int.from_bytes(packet[9:13], "big"))
             return ack
         if message_id == 23:
             string_id, length = (packet[6] << 8) | packet[7], packet[9]
@@ -144,6 +154,14 @@ class Robot:
             misc_type = (packet[6] << 8) | packet[7]
             if misc_type == MISC_EEPROM_PARAM_ID_NUMBER:
                 return frame(22, 0, 0, u16(misc_type) + u16(self.highest_param_id) + u16(max(self.strings)))
+            return b""
+        if message_id == 1:
+            readings = data["a2d"]
+            return frame(1, pid1, pid2, [len(readings)] + [b for value in readings for b in u16(value)])
+        if message_id == 29:
+            if (packet[6] << 8) | packet[7] == EXTERNAL_DATA_DATE_AND_TIME:
+                day, month, year, _, hour, minute = packet[8], packet[9], (packet[10] << 8) | packet[11], packet[12], packet[13], packet[14]
+                self.clock = "%04d-%02d-%02d %02d:%02d" % (year, month, day, hour, minute)
             return b""
         if message_id == 2:
             payload = [0] * (TELEMETRY_LENGTH - 7)
@@ -232,8 +250,10 @@ class Handler(BaseHTTPRequestHandler):
         with self.relay.lock:
             if name == "power":
                 robot.powered = query.get("on", ["1"])[0] != "0"
-            body = json.dumps({"powered": robot.powered, "received": robot.received,
-                               "sessions": sorted(self.relay.sessions)})
+            if name == "reload":
+                robot.load(load_robot_data())
+            body = json.dumps({"powered": robot.powered, "received": robot.received, "last": robot.last,
+                               "clock": robot.clock, "sessions": sorted(self.relay.sessions)})
         self.send(body.encode(), "application/json")
 
     def reply(self, status, session_id, message, error):
@@ -253,11 +273,15 @@ class Handler(BaseHTTPRequestHandler):
         pass
 
 
+def load_robot_data():
+    with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), "robot.json")) as data_file:
+        return json.load(data_file)
+
+
 def main():
     address = sys.argv[1] if len(sys.argv) > 1 else "127.0.0.2"
     port = int(sys.argv[2]) if len(sys.argv) > 2 else 80
-    with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), "robot.json")) as data_file:
-        Handler.relay = Relay(Robot(json.load(data_file)))
+    Handler.relay = Relay(Robot(load_robot_data()))
     ThreadingHTTPServer((address, port), Handler).serve_forever()
 
 
