@@ -28,6 +28,16 @@ namespace Server.Tests
             };
         }
 
+        private static bool client_up;
+
+        /// <summary>The client's first call, once: Robotools comes up and its background thread loads the servers.</summary>
+        public static void Client_up()
+        {
+            if (!client_up)
+                Manager.Client_up(GlobalVariables.ProjectType.Robotools, "Robotools", "test");
+            client_up = true;
+        }
+
         /// <summary>Where the next event will stand: wait from here for what a call causes.</summary>
         public static int Mark()
         {

@@ -16,19 +16,15 @@ namespace Server.Tests
         public const string STATION = "Lab 1";
         private const string STAND_IN = "http://appprod.remote-access.example/stand-in/";
         public static readonly JObject Data = JObject.Parse(File.ReadAllText("../../../stubs/RemoteAccessServer/robot.json"));
-        private static bool client_up;
 
         public static string Serial_number { get { return (string)Data["strings"]["2"]; } }
 
         public static int Open(string serial_number = null)
         {
             int from = Events.Mark();
-            if (!client_up)
-            {
-                Manager.Client_up(ProjectType.Robotools, "Robotools", "test");
+            Events.Client_up();
+            if (Manager.Robot_api == null)
                 Manager.Add_new_device(DeviceType.Robot, ConnectionType.Http_client, RobotType.RX_robot);
-                client_up = true;
-            }
             Manager.Remote_access(true, serial_number ?? Serial_number, STATION);
             Manager.Set_incoming_timer_interval(robot_get_configuration_wait_time: 2000, pull_data_interval: 50);
             return from;
