@@ -241,7 +241,10 @@ namespace Server
                                 case BackgroundThreadState.Renew_network_connection:
                                     Renew_communication_retry++;
                                     if (Check_network_connection())
+                                    {
+                                        Check_for_local_files();
                                         Check_for_new_files_to_download(Project_type);
+                                    }
                                     break;
                                 case BackgroundThreadState.Insert_new_traslations:
                                     TranslationRowType translation_key = New_translation_keys[0];

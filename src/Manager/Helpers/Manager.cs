@@ -664,9 +664,9 @@ namespace Server
         {
             try
             {
-                string base_path = Path.GetFullPath(string.IsNullOrEmpty(Application_local_folder_path) ? "." : Application_local_folder_path);
+                string base_path = Path.GetFullPath((string.IsNullOrEmpty(Application_local_folder_path) ? "." : Application_local_folder_path).Replace('\\', '/'));
                 if (!base_path.EndsWith(Path.DirectorySeparatorChar.ToString())) base_path += Path.DirectorySeparatorChar;
-                return Path.GetFullPath(local_path).StartsWith(base_path, StringComparison.OrdinalIgnoreCase);
+                return Path.GetFullPath(local_path.Replace('\\', '/')).StartsWith(base_path, StringComparison.OrdinalIgnoreCase);
             }
             catch (Exception)
             {
