@@ -33,6 +33,7 @@ namespace Server.Tests
             File.WriteAllText(STATE + "127.0.0.4.down", "");
             try
             {
+                Events.Background_idle();
                 int from = Events.Mark();
                 Manager.Check_network_connection();
                 ServerPropertiesEvent backup = Events.Wait<ServerPropertiesEvent>(from, e => e.Test_connection_messages != null);
@@ -42,6 +43,7 @@ namespace Server.Tests
             finally
             {
                 File.Delete(STATE + "127.0.0.4.down");
+                System.Data.SqlClient.SqlConnection.ClearAllPools(); // a pool whose server failed refuses new connections for a while
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Server.Events;
 using Xunit;
@@ -43,6 +44,18 @@ namespace Server.Tests
         {
             lock (seen)
                 return seen.Count;
+        }
+
+        /// <summary>
+        /// Waits until the background thread has finished its walk: its network renewal and a client's
+        /// Check_network_connection, run at once, replace each other's Database_api.
+        /// </summary>
+        public static void Background_idle()
+        {
+            FieldInfo state = typeof(Manager).GetField("Background_thread_state", BindingFlags.NonPublic | BindingFlags.Static);
+            for (DateTime end = DateTime.Now.AddSeconds(60); DateTime.Now < end; Thread.Sleep(100))
+                if (state.GetValue(null).Equals(GlobalVariables.BackgroundThreadState.Finish))
+                    return;
         }
 
         public static T Wait<T>(int from, Func<T, bool> match = null, int timeout = 20000) where T : BaseEventArgs

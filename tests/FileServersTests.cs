@@ -33,6 +33,7 @@ namespace Server.Tests
                 File.WriteAllText("/tmp/fileservers/" + address + ".down", "");
             try
             {
+                Events.Background_idle();
                 int from = Events.Mark();
                 Manager.Check_network_connection();
                 return Events.Wait<ServerPropertiesEvent>(from, e => e.Test_connection_messages != null);
