@@ -90,7 +90,8 @@ CREATE TABLE [Test Types] (
 );
 INSERT INTO [Test Types] ([Test ID], [Test Name], [Robot Type], [Robot Configuration], [Software Release ID], [Software Test ID], [Mainboard ID], [API version ID], [Button Text], [Button Image Path], [Show In Tests], [Show In Calibrations], [Show In Bit Tests], [Show In Bit Calibration], [Test Image Path], [Test Message], [Show On Debug Mode], [Required Loops], [Required Time], [Show On Beta Version], [Show On Release Version], [Show On Dev Version], [Indication Id]) VALUES
 (1, 'RX Quick Check', 3, '1,2', 300, 12, 5, 1, 'Quick Check', 'Buttons Icon/quick_check.png', 1, 0, 0, 0, 'Test Images/rx_quick_check.png', 'Battery, software version and wire check.', 0, 1, '00:05:00', 1, 1, 1, 0),
-(2, 'RX Wire Calibration', 3, '1,2', 300, 12, 5, 1, 'Wire Calibration', 'Buttons Icon/wire_calibration.png', 0, 1, 0, 1, NULL, 'Place the robot inside the wire.', 0, 1, '00:02:00', 1, 1, 1, 0);
+(2, 'RX Wire Calibration', 3, '1,2', 300, 12, 5, 1, 'Wire Calibration', 'Buttons Icon/wire_calibration.png', 0, 1, 0, 1, NULL, 'Place the robot inside the wire.', 0, 1, '00:02:00', 1, 1, 1, 0),
+(3, 'RX Settings Check', 3, '1,2', 300, 12, 5, 1, 'Settings Check', NULL, 1, 0, 0, 0, NULL, 'Reads the settings twice, then the charge.', 0, 2, '00:01:00', 1, 1, 1, 0);
 
 -- Device Id is NULL here: Robotools loads no [Test Devices] table
 CREATE TABLE [Test Commands] (
@@ -110,6 +111,12 @@ INSERT INTO [Test Commands] ([Test Id], [Command Id], [Loop Id], [Command Functi
 (1, 3, 1, 0, 'Wire Calibration', 0, 0, 0, 0, NULL, -1, '-1', 'Quick check passed.', 'Wire calibration failed.', NULL, 'None', 'None', 2, 1, 0, 0, NULL),
 (2, 1, 1, 3, 'Calibrate Wire', 3, 1, 1, 1, 'Calibrating the wire, please wait.', -1, '{0,1:2,2}', 'Wire calibration done.', 'Wire calibration failed.', 'Test Images/rx_wire_fail.png', 'None', 'None', 0, 1, 0, 0, NULL),
 (2, 2, 1, 2, 'Check Wire', 0, 0, 0, 0, 'Check the perimeter wire.', -1, '-1', NULL, 'Wire check failed.', NULL, 'Ok', 'Cancel', 0, 1, 0, 1, NULL);
+-- Function 4 saves the EEPROM parameter named in Parameters; an Eeprom_param_get (6) names its id as two bytes
+INSERT INTO [Test Commands] ([Test Id], [Command Id], [Loop Id], [Command Function Id], [Command Name], [API Message ID], [Parameters], [Pass Next Command], [Fail Next Command], [Fail User Message], [Ok Button Text], [Cancel Button Text], [Max Communication Retry], [Delay]) VALUES
+(3, 1, 1, 4, 'Save Debug Bitmap', 0, 'API_EEPROM_PARAM_ID_DEBUG_MISC_BITMAP', 2, '-1', NULL, 'None', 'None', 1, 0),
+(3, 2, 1, 3, 'Read GSM Enable', 6, '{0,1:1,49}', -1, '-1', 'GSM is disabled.', 'None', 'None', 1, 0),
+(3, 1, 2, 4, 'Save GSM Enable', 0, 'API_EEPROM_PARAM_ID_ENABLE_GSM', 2, '-1', NULL, 'None', 'None', 1, 0),
+(3, 2, 2, 3, 'Check Charge', 2, NULL, -1, '-1', 'Charge the battery before the test.', 'None', 'None', 1, 0);
 
 CREATE TABLE [Test Results] (
 [Test Id] int NULL, [Command Id] int NULL, [Result Index] int NULL, [Loop Id] int NULL,
@@ -125,7 +132,11 @@ INSERT INTO [Test Results] ([Test Id], [Command Id], [Result Index], [Loop Id], 
 (1, 2, 45, 1, 'Mainboard Temperature', -10, 70, 0, 1, NULL, NULL),
 (1, 3, 0, 1, 'Wire Calibration Result', NULL, NULL, 0, 0, NULL, NULL),
 (2, 1, 0, 1, 'Wire Calibration', NULL, NULL, 0, 0, 10000, NULL),
-(2, 2, 0, 1, 'User Confirmation', NULL, NULL, 0, 0, NULL, NULL);
+(2, 2, 0, 1, 'User Confirmation', NULL, NULL, 0, 0, NULL, NULL),
+(3, 1, 0, 1, 'Debug Bitmap', NULL, NULL, 0, 0, NULL, NULL),
+(3, 2, 305, 1, 'GSM Enabled', NULL, NULL, 0, 1, NULL, '1'),
+(3, 1, 0, 2, 'GSM Enable', NULL, NULL, 0, 0, NULL, NULL),
+(3, 2, 33, 2, 'Battery Full', 26000, 29400, 0, 1, NULL, NULL);
 
 -- Message Type: 0 User_message, 1 System_failure, 2 Stop_reason
 CREATE TABLE [Robot Messages] (

@@ -58,6 +58,12 @@ namespace Server.Tests
                     return;
         }
 
+        public static List<T> All<T>(int from) where T : BaseEventArgs
+        {
+            lock (seen)
+                return seen.Skip(from).OfType<T>().ToList();
+        }
+
         public static T Wait<T>(int from, Func<T, bool> match = null, int timeout = 20000) where T : BaseEventArgs
         {
             DateTime deadline = DateTime.Now.AddMilliseconds(timeout);

@@ -246,6 +246,7 @@ namespace Server
                         case GlobalVariables.CommandFunctions.Save_configuration_parameter:
                             long param_value = Get_configuration_param_value(command);
                             Configuration_parameters.Add(command.Parameters, param_value);
+                            Get_response = true;
                             break;
                         default:
                             break;
