@@ -13,7 +13,9 @@ CREATE TABLE [Stop Reasons] (
 INSERT INTO [Stop Reasons] ([product family type], [stop reason id], [stop reason description], [operation status id], [user message], [Stop Alert]) VALUES
 (3, 1, 'Operation completed', 1, 'Mowing completed', 0),
 (3, 4, 'Lift', 2, 'Robot lifted', 1),
-(1, 1, 'Operation completed', 1, 'Mowing completed', 0);
+(1, 1, 'Operation completed', 1, 'Mowing completed', 0),
+(4, 1, 'Operation completed', 1, 'Mowing completed', 0),
+(4, 4, 'Lift', 2, 'Robot lifted', 1);
 
 CREATE TABLE [Text Messages] (
 [product family type] int NULL, [text message id] int NULL, [text message description] nvarchar(max) NULL
@@ -28,7 +30,16 @@ CREATE TABLE [Edge Near Wire End Reasons] (
 );
 INSERT INTO [Edge Near Wire End Reasons] ([product family type], [near wire end reason id], [near wire end reason description]) VALUES
 (3, 1, 'Near wire distance completed'),
-(3, 2, 'Wire crossed');
+(3, 2, 'Wire crossed'),
+(1, 1, 'Near wire distance completed'),
+(1, 2, 'Wire crossed'),
+(1, 3, 'Near wire signal lost'),
+(2, 1, 'Near wire distance completed'),
+(2, 2, 'Wire crossed'),
+(2, 3, 'Near wire signal lost'),
+(4, 1, 'Near wire distance completed'),
+(4, 2, 'Wire crossed'),
+(4, 3, 'Near wire signal lost');
 
 CREATE TABLE [Departure Disable Reasons] (
 [product family type] int NULL, [ds departure disable reason id] int NULL,

@@ -4,4 +4,5 @@ CREATE TABLE [Model] (
 );
 INSERT INTO [Model] ([product family id], [model id], [model name], [product line name]) VALUES
 (3, 4, 'RX Garden 600', 'Robomow RX'),
-(1, 2, 'RS 630', 'Robomow RS');
+(1, 2, 'RS 630', 'Robomow RS'),
+(2, 3, 'RC 306', 'Robomow RC');

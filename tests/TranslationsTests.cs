@@ -52,7 +52,7 @@ namespace Server.Tests
             DatabaseTests.Loaded();
             int from = Events.Mark();
             Manager.Get_stop_reasons_table();
-            Assert.Equal(3, Events.Wait<LanguageTableEvent>(from).Stop_reasons.Rows.Count);
+            Assert.Equal(5, Events.Wait<LanguageTableEvent>(from).Stop_reasons.Rows.Count);
             from = Events.Mark();
             Manager.Get_stop_reasons_table("[stop reason description]", " WHERE [product family type] = 3 AND [Stop Alert] = 1");
             DataTable lift = Events.Wait<LanguageTableEvent>(from).Stop_reasons;
