@@ -145,6 +145,8 @@ namespace Server
         /// <returns>True if the port is still open</returns>
         public override bool Close([CallerMemberName]string caller_name = null)
         {
+            if (!is_open && Session_id == 0)
+                return true;
             RemoteClient remote_client = new RemoteClient();
             int retry_attempt = 0;
             string drop_session_request = string.Empty;

@@ -8,7 +8,7 @@ robot's replies wait in the session until the next pull.
 
 The robot answers frames as an RX robot does (family byte 3): configuration, EEPROM strings and parameters and
 their defaults (held in memory, so a set is seen by a later get; a set of an unknown id is not acknowledged),
-miscellaneous eeprom_param_id_number, telemetry, A2D readings, acknowledge, reset and dummy, factory default,
+miscellaneous eeprom_param_id_number and rom_memory_partition_crc, telemetry, A2D readings, acknowledge, reset and dummy, factory default,
 user messages and BIT; it keeps the clock it is given (external_data). Its identity and values come from robot.json.
 
 Besides the relay calls: GET /stand-in/state gives what the robot has received (message counts, the last frame of
@@ -39,6 +39,7 @@ MESSAGES = ["", "A2d", "Telemetry", "Bit", "Acknowledge", "Dummy", "Eeprom_param
             "eeprom_default_params_get", "eeprom_params_set", "eeprom_params_get_1", "robot_operation_information_get",
             "rom_memory_test"]
 MISC_EEPROM_PARAM_ID_NUMBER = 3
+MISC_ROM_MEMORY_PARTITION_CRC = 32
 EXTERNAL_DATA_DATE_AND_TIME = 1
 BIT_ACK_ID = 0x50
 TELEMETRY_LENGTH = 101
@@ -154,6 +155,8 @@ class Robot:
             misc_type = (packet[6] << 8) | packet[7]
             if misc_type == MISC_EEPROM_PARAM_ID_NUMBER:
                 return frame(22, 0, 0, u16(misc_type) + u16(self.highest_param_id) + u16(max(self.strings)))
+            if misc_type == MISC_ROM_MEMORY_PARTITION_CRC:
+                return frame(22, pid1, pid2, u16(misc_type) + u16(data["rom_crc"]) + u16(0))
             return b""
         if message_id == 1:
             readings = data["a2d"]

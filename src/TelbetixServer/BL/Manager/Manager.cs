@@ -298,7 +298,7 @@ namespace Server
             bool is_connected = false;
             for (int i = 0; i < 3; i++)
             {
-                if (Robot_api.Robot_get_rom_crc())
+                if (Robot_api.Robot_get_rom_crc(wait_for_ack: true))
                 {
                     is_connected = true;
                     break;
