@@ -1,7 +1,7 @@
 // Stand-in for the Office interop assembly Microsoft.Office.Interop.Excel, which is not served.
 // Only the members that ExcelAPI (src/Server/Server/Backups.cs) calls; the workbooks are real .xlsx
 // files read and written by ClosedXML. Excel's own rules are kept where the caller depends on them:
-// 1-based indexes, the used range, single-cell values versus object[,], and '\' as a path separator.
+// 1-based indexes, the used range, and single-cell values versus object[,]. Paths are taken as given.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -55,7 +55,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public Workbook Open(string Filename, object UpdateLinks, object ReadOnly, object Format, object Password, object WriteResPassword, object IgnoreReadOnlyRecommended, object Origin, object Delimiter, object Editable, object Notify, object Converter, object AddToMru, object Local, object CorruptLoad)
         {
-            return Track(new Workbook(this, new XLWorkbook(Workbook.Local_path(Filename))));
+            return Track(new Workbook(this, new XLWorkbook(Filename)));
         }
 
         private Workbook Track(Workbook workbook)
@@ -85,18 +85,13 @@ namespace Microsoft.Office.Interop.Excel
 
         public void SaveAs(object Filename, object FileFormat, object Password, object WriteResPassword, object ReadOnlyRecommended, object CreateBackup, object AccessMode, object ConflictResolution, object AddToMru, object TextCodepage, object TextVisualLayout, object Local)
         {
-            Book.SaveAs(Local_path((string)Filename));
+            Book.SaveAs((string)Filename);
         }
 
         public void Close(object SaveChanges)
         {
             owner.Items.Remove(this);
             Book.Dispose();
-        }
-
-        internal static string Local_path(string path)
-        {
-            return path.Replace('\\', Path.DirectorySeparatorChar);
         }
     }
 

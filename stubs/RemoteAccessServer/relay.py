@@ -9,7 +9,8 @@ robot's replies wait in the session until the next pull.
 The robot answers frames as an RX robot does (family byte 3): configuration, EEPROM strings and parameters and
 their defaults (held in memory, so a set is seen by a later get; a set of an unknown id is not acknowledged),
 miscellaneous eeprom_param_id_number and rom_memory_partition_crc, telemetry, A2D readings, acknowledge, reset and dummy, factory default,
-user messages and BIT; it keeps the clock it is given (external_data). Its identity and values come from robot.json.
+user messages and BIT; it keeps the clock it is given (external_data). While its debug bitmap parameter is not 0
+it sends the debug frames of robot.json, text and numbers, with every pull. Its identity and values come from robot.json.
 
 Besides the relay calls: GET /stand-in/state gives what the robot has received (message counts, the last frame of
 each kind from its packet ids on, its clock) as JSON, GET /stand-in/power?on=0|1 switches the robot off and on (off:
@@ -28,6 +29,7 @@ from urllib.parse import parse_qs, urlsplit
 
 SALT = "CRC_SALT_PLACEHOLDER"
 UART = 30
+DEBUG_STRING, DEBUG_NUMBER = 9, 10
 SOC = 0xAA
 SESSION_PASSED, SESSION_OPEN = 1, 2
 
@@ -66,9 +68,24 @@ def frame(message_id, pid1, pid2, payload=()):
     return bytes(packet)
 
 
+def debug_frame(debug):
+    """A debug frame: type 9 carries text from [3], type 10 a sub-type at [3] (0 byte, 1 word, 2 long) and numbers."""
+    if "text" in debug:
+        packet = [SOC, 0, DEBUG_STRING] + list(debug["text"].encode("ascii"))
+    else:
+        size = debug["size"]
+        packet = [SOC, 0, DEBUG_NUMBER, {1: 0, 2: 1, 4: 2}[size]]
+        for value in debug["values"]:
+            packet += list((value & ((1 << 8 * size) - 1)).to_bytes(size, "big"))
+    packet[1] = len(packet) + 1
+    packet.append(~sum(packet) & 0xFF)
+    return bytes(packet)
+
+
 class Robot:
     def __init__(self, data):
         self.load(data)
+        self.debug_sent = 0.0
         self.received = {}
         self.last = {}
         self.clock = ""
@@ -107,6 +124,14 @@ class Robot:
             if len(packet) >= 7 and packet[-1] == (~sum(packet[:-1]) & 0xFF):
                 replies += self.answer(packet)
         return bytes(replies)
+
+    def debug_output(self):
+        """While its debug bitmap parameter is not 0, the robot sends its debug frames every interval."""
+        debug = self.data["debug"]
+        if not self.powered or self.values[debug["bitmap_param"]] == 0 or time.time() - self.debug_sent < debug["interval"]:
+            return b""
+        self.debug_sent = time.time()
+        return b"".join(debug_frame(frame) for frame in debug["frames"])
 
     def count(self, name):
         self.received[name] = self.received.get(name, 0) + 1
@@ -221,6 +246,7 @@ class Relay:
                 outbox += self.robot.take(bytes.fromhex(query.get("message", [""])[0]))
                 return SESSION_PASSED, session_id, ""
             if name == "RemoteClientPullData":
+                outbox += self.robot.debug_output()
                 message = outbox.hex().upper()
                 outbox.clear()
                 return SESSION_PASSED, session_id, message

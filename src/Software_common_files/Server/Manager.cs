@@ -164,7 +164,7 @@ namespace Server
             {
                 if (System.IO.File.Exists(Manager.Application_local_folder_path + "Temp\\" + Start_application_date_time + ".txt") == true)
                 {
-                    Move_File(Manager.Application_local_folder_path + "Temp\\" + Start_application_date_time + ".txt", file_path + " \\" + file_name + ".txt", true);
+                    Move_File(Manager.Application_local_folder_path + "Temp\\" + Start_application_date_time + ".txt", file_path + "\\" + file_name + ".txt", true);
                     txt_file_status = "Text File Saved";
                 }
                 else
