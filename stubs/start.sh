@@ -12,6 +12,7 @@ hosts=(
   "127.0.0.9 files-backup2.service.example"
   "127.0.0.10 testersmain.example"
   "127.0.0.11 sql-server.example"
+  "127.0.0.12 smtp.mail.example"
 )
 for entry in "${hosts[@]}"; do
   grep -qxF "$entry" /etc/hosts || echo "$entry" >> /etc/hosts
@@ -20,6 +21,11 @@ pgrep -f "RemoteAccessServer/relay.py" >/dev/null || { nohup python3 RemoteAcces
 pgrep -f "SqlServer/sqlserver.py" >/dev/null || { nohup python3 SqlServer/sqlserver.py ../db /tmp/sqlserver-state 1010 127.0.0.4 127.0.0.5 127.0.0.6 >/tmp/sqlserver.log 2>&1 & }
 mkdir -p /tmp/priority
 pgrep -f "PriorityServer/priority.py" >/dev/null || { nohup python3 PriorityServer/priority.py 127.0.0.10 127.0.0.11 >/tmp/priority.log 2>&1 & }
+if ! pgrep -f "MailServer/smtp.py" >/dev/null; then
+  bash MailServer/certificate.sh /tmp/mailserver
+  rm -rf /tmp/mailserver/messages
+  nohup /usr/bin/python3 MailServer/smtp.py /tmp/mailserver 127.0.0.12 587 robotools:mailpass >/tmp/mailserver/smtp.log 2>&1 &
+fi
 if ! pgrep -f "FileServers/ftp.py" >/dev/null; then
   rm -rf /tmp/fileservers && mkdir -p /tmp/fileservers/root && cp -r ../files /tmp/fileservers/root/Files
   nohup /usr/bin/python3 FileServers/ftp.py /tmp/fileservers/root 127.0.0.7 127.0.0.8 127.0.0.9 >/tmp/fileservers/ftp.log 2>&1 &

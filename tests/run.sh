@@ -2,7 +2,7 @@
 # Builds the program and its tests, runs the tests under Mono and prints "N passed, N failed".
 set -uo pipefail
 cd "$(dirname "$0")"
-pkill -f RemoteAccessServer/relay.py; pkill -f SqlServer/sqlserver.py; pkill -f FileServers/ftp.py; pkill -f PriorityServer/priority.py # fresh stand-ins and files for every run
+pkill -f RemoteAccessServer/relay.py; pkill -f SqlServer/sqlserver.py; pkill -f FileServers/ftp.py; pkill -f PriorityServer/priority.py; pkill -f MailServer/smtp.py # fresh stand-ins and files for every run
 bash ../stubs/start.sh
 dotnet build Server.Tests.csproj -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
