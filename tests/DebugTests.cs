@@ -67,6 +67,13 @@ namespace Server.Tests
             Assert.Contains("100 2 1 40 42 1200 1180 90 ", File.ReadAllText(Text_file("unfiltered_")));
         }
 
+        /// <summary>The background thread's Save_debug_param state has written debug rows into the workbook.</summary>
+        private static void Rows_in_workbook()
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(20); Manager.Excel_file_empty && DateTime.Now < end; System.Threading.Thread.Sleep(100)) { }
+            Assert.False(Manager.Excel_file_empty);
+        }
+
         [Fact]
         public void F3_F4_F5_a_capture_is_saved_as_text_and_workbook_and_loads_back_by_debug_type()
         {
@@ -76,6 +83,7 @@ namespace Server.Tests
             try
             {
                 Capture(e => e.Debug_raw_data.StartsWith("100 2"));
+                Rows_in_workbook();
                 int from = Events.Mark();
                 Manager.Save_debug_file(folder, "Debug Log 1", false);
                 Assert.Contains("Excel File Saved", Events.Wait<UpdateProgressBarEvent>(from, e => e.Proces_state == ProcesState.finish).Message);
@@ -107,6 +115,7 @@ namespace Server.Tests
             try
             {
                 Capture(e => e.Debug_raw_data.StartsWith("100 2"));
+                Rows_in_workbook();
                 int from = Events.Mark();
                 Manager.Save_debug_file(folder, "Debug Log 1", false);
                 Events.Wait<UpdateProgressBarEvent>(from, e => e.Proces_state == ProcesState.finish);
