@@ -20,17 +20,17 @@ namespace Server.Tests
             Assert.Equal(new byte[] { 0xAA, 15, 30, (byte)message_id }, frame.Take(4));
 
             robot.Api_params_returned.Reset();
-            Feed(robot, new byte[] { 0x55, 0x00 }.Concat(bad_frame).Concat(frame).ToArray());
+            Feed(robot.Communication_device, new byte[] { 0x55, 0x00 }.Concat(bad_frame).Concat(frame).ToArray());
             Assert.True(robot.Api_params_returned.WaitOne(2000));
             Assert.Equal(new long[] { 2, 42, -2 }, robot.Response_info[message_id].api_parameters.Take(3).Select(p => p.parameter));
 
-            Feed(robot, bad_frame);
+            Feed(robot.Communication_device, bad_frame);
             Assert.False(robot.Api_params_returned.WaitOne(500));
         }
 
-        private static void Feed(RobotAPI robot, byte[] bytes)
+        /// <summary>Puts the bytes into the link's receive buffer and wakes its reader, as the port's receive handler does.</summary>
+        internal static void Feed(CommunicationType link, byte[] bytes)
         {
-            CommunicationType link = robot.Communication_device;
             foreach (byte data in bytes)
             {
                 link.Incomming_buffer[link.Receive_buffer_cyclic_index] = data;

@@ -351,6 +351,8 @@ namespace Server
                 case DeviceType.Ate:
                 case DeviceType.Docking_station:
                     return Update_port_parameters(port_name, 57600);
+                case DeviceType.Mulitimeter:
+                    return Update_port_parameters(port_name, 2400);
             }
 
             return false;

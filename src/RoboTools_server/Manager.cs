@@ -369,7 +369,7 @@ namespace Server
                     }
                 case DeviceType.Mulitimeter: return "Server.MultimeterAPI";
                 case DeviceType.Ate: return "Server.AteAPI";
-                case DeviceType.Docking_station: return "Server.DockingStationApi";
+                case DeviceType.Docking_station: return "Server.DockingStationAPI";
                 case DeviceType.Gsm: return "";
                 default: return "";
             }

@@ -598,7 +598,12 @@ namespace Server
         }
         public static void Release_device(DeviceType deviceType , ConnectionType connection_type)
         {
-            if(Devices[(int)deviceType] != null)((RobotAPI)Devices[(int)deviceType]).Communication_device.Close();
+            if(Devices[(int)deviceType] != null)Device_communication(deviceType).Close();
+        }
+        private static CommunicationType Device_communication(DeviceType device_type)
+        {
+            if (Devices[(int)device_type] is MultimeterAPI multimeter) return multimeter.Multimeter_communication_device;
+            return ((RobotAPI)Devices[(int)device_type]).Communication_device;
         }
         public static void Find_robot(bool search_robot, string com_port = null, ConnectionType connection_type = ConnectionType.Serial_port)
         {
@@ -697,7 +702,7 @@ namespace Server
         public static void Get_all_ports(DeviceType device_type)
         {
             var eve = new ServerSettingEvent();
-            eve.Server_com_ports = ((RobotAPI)Devices[(int)device_type]).Communication_device.Get_available_port_names();
+            eve.Server_com_ports = Device_communication(device_type).Get_available_port_names();
             Publish(eve);
         }
         public static void Close_com_port(bool close)
@@ -745,6 +750,7 @@ namespace Server
                     break;
 
             }
+            Devices[(int)DeviceType.Robot] = Robot_api;
             Robot_api.Communication_device.Update_port_parameters(port,DeviceType.Robot,robot_type);
         }
         public static void Set_connect_robot_wating_time(int time)
@@ -753,8 +759,8 @@ namespace Server
         }
         public static void Change_com_port(DeviceType device_type, string port_name)
         {
-            ((RobotAPI)Devices[(int)device_type]).Communication_device.Update_port_name(port_name);
-            ((RobotAPI)Devices[(int)device_type]).Communication_device.Try_open();
+            Device_communication(device_type).Update_port_name(port_name);
+            Device_communication(device_type).Try_open();
         }
         public static async Task Start_test(int test_id)
         {

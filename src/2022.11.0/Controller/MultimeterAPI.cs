@@ -74,6 +74,7 @@ namespace Server
             Multimeter_connection_type = connection_type;
 
             Multimeter_communication_device = new ComPort(Incoming_byte_auto_reset_event);
+            Multimeter_communication_device.Dtr_enable(status: true);
 
             if (com_port != null)
             {
@@ -91,6 +92,7 @@ namespace Server
             byte rx_state = 0;
             short incoming_byte_counter = 0;
             bool packet_process = false;
+            int index = 0;
             List<byte> incomming_communication_buffer = new List<byte>();
 
             while (true)
@@ -98,11 +100,12 @@ namespace Server
                 if (Incoming_byte_auto_reset_event != null)
                 {
                     Incoming_byte_auto_reset_event.WaitOne();
-                    while (Multimeter_communication_device.Bytes_to_read() > 0)
+                    while (index != Multimeter_communication_device.Receive_buffer_cyclic_index)
                     {
                         byte incoming_serial_byte;
 
-                        incoming_serial_byte = (byte)Multimeter_communication_device.Read_byte();
+                        incoming_serial_byte = Multimeter_communication_device.Incomming_buffer[index];
+                        index = (index + 1) % CommunicationType.COM_INCOMING_BUFFER_BYTES_NUMBER_MAX;
 
                         switch (rx_state)
                         {
@@ -126,9 +129,9 @@ namespace Server
                         if (packet_process == true)
                         {
                             packet_process = false;
-                            if (Multimeter_communication_device.Bytes_to_read() > 28)
+                            if ((Multimeter_communication_device.Receive_buffer_cyclic_index - index + CommunicationType.COM_INCOMING_BUFFER_BYTES_NUMBER_MAX) % CommunicationType.COM_INCOMING_BUFFER_BYTES_NUMBER_MAX > 28)
                             {
-                                Multimeter_communication_device.Discard_in_buffer();
+                                index = Multimeter_communication_device.Receive_buffer_cyclic_index;
                             }
                             Analyze_Incoming_communication_packet(incomming_communication_buffer);
                             incomming_communication_buffer.Clear();
@@ -158,8 +161,8 @@ namespace Server
             int digit_2 = ((incomming_communication_buffer[5] & 0b0000_0111) << 4) + (incomming_communication_buffer[6] & 0b0000_1111);
             int msb_dp3 = (incomming_communication_buffer[7] >> 3) & 0b0000_0001;
             int digit_3 = ((incomming_communication_buffer[7] & 0b0000_0111) << 4) + (incomming_communication_buffer[8] & 0b0000_1111);
-            int mult = (incomming_communication_buffer[9] & 0b0000_1111) | (incomming_communication_buffer[10] & 0b0000_1111);
-            int units = (incomming_communication_buffer[11] & 0b0000_1111) | (incomming_communication_buffer[12] & 0b0000_1111);
+            int mult = ((incomming_communication_buffer[9] & 0b0000_1111) << 4) | (incomming_communication_buffer[10] & 0b0000_1111);
+            int units = ((incomming_communication_buffer[11] & 0b0000_1111) << 4) | (incomming_communication_buffer[12] & 0b0000_1111);
             digits.AddRange(new byte[] { Digit_get((byte)digit_0), Digit_get((byte)digit_1), Digit_get((byte)digit_2), Digit_get((byte)digit_3) });
             decimal_points.AddRange(new bool[] { Convert.ToBoolean(msb_dp1), Convert.ToBoolean(msb_dp2), Convert.ToBoolean(msb_dp3) });
             Measurement_number = Display_get_number(digits, Convert.ToBoolean(msb_sign), decimal_points);

@@ -532,6 +532,7 @@ namespace Server
             switch (response_id)
             {
                 case MiscellaneousType.Set_configuration_port_input_output:
+                case MiscellaneousType.Ate_config_garden:
                 case MiscellaneousType.Set_port_enable_disable:
                 case MiscellaneousType.Close_all_garden:
                 case MiscellaneousType.Open_leds:
