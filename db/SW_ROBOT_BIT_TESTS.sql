@@ -42,6 +42,24 @@ INSERT INTO [Test Input Param] ([Product Family ID], [Test ID], [Test Name], [So
 INSERT INTO [Test Input Param] ([Product Family ID], [Test ID], [Test Name], [Software Release ID], [Software Test ID], [Mainboard ID], [API version ID], [Input Param 1 Name], [Input Param 1 Value]) VALUES
 (3, 3, 'calibrate_bumper', 300, 12, 5, 1, 'Bumper Threshold', 40);
 
+-- RS: a row for each BIT the RS API catalogue lists (RsAPI.get_bit_command), no input parameters
+INSERT INTO [Test Input Param] ([Product Family ID], [Test ID], [Test Name], [Software Release ID], [Software Test ID]) VALUES
+(1, 1, 'calibrate_wire', 212, 4),
+(1, 2, 'calibrate_front_wheel', 212, 4),
+(1, 3, 'calibrate_bumper', 212, 4),
+(1, 5, 'calibrate_tilt', 212, 4),
+(1, 6, 'test_drive', 212, 4),
+(1, 7, 'test_mow', 212, 4),
+(1, 8, 'test_bumper', 212, 4),
+(1, 9, 'test_front_wheel_dropoff', 212, 4),
+(1, 10, 'test_tilt', 212, 4),
+(1, 11, 'test_humidity', 212, 4),
+(1, 12, 'test_ir', 212, 4),
+(1, 13, 'test_wire_on', 212, 4),
+(1, 14, 'test_wire_off', 212, 4),
+(1, 15, 'test_button', 212, 4),
+(1, 18, 'test_ui', 212, 4);
+
 CREATE TABLE [Output Param Name] (
 [Product Family ID] int NULL, [Test ID] int NULL, [Test Name] nvarchar(100) NULL,
 [Output Param 1 Name] nvarchar(50) NULL, [Output Param 2 Name] nvarchar(50) NULL,

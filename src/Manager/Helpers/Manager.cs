@@ -540,6 +540,7 @@ namespace Server
 
             new_settings_info.distance_format_feet = Settings.Default.distance_format_feet;
             new_settings_info.time_format_twelve_hours = Settings.Default.time_format_twelve_hours;
+            new_settings_info.Dealer_logo_image_path = Settings.Default.Dealer_logo_image_path;
 
             #endregion
 
