@@ -73,9 +73,6 @@ namespace Server
         {
             Multimeter_connection_type = connection_type;
 
-            Multimeter_communication_device = new ComPort(Incoming_byte_auto_reset_event);
-            Multimeter_communication_device.Dtr_enable(status: true);
-
             if (com_port != null)
             {
                 Multimeter_communication_device.Update_port_parameters(com_port, Device_type, Robot_type);
