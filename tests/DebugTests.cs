@@ -79,19 +79,7 @@ namespace Server.Tests
         {
             string folder = Directory.CreateDirectory(Path.Combine("Debug Files", Guid.NewGuid().ToString())).FullName;
             Manager.Enable_debug_excel_file(false);
-            Manager.Enable_debug_excel_file(true);
-            try
-            {
-                Capture(e => e.Debug_raw_data.StartsWith("100 2"));
-                Rows_in_workbook();
-                int from = Events.Mark();
-                Manager.Save_debug_file(folder, "Debug Log 1", false);
-                Assert.Contains("Excel File Saved", Events.Wait<UpdateProgressBarEvent>(from, e => e.Proces_state == ProcesState.finish).Message);
-            }
-            finally
-            {
-                Manager.Enable_debug_excel_file(false);
-            }
+            Assert.Contains("Excel File Saved", Capture_and_save(folder).Message);
             string saved = folder + "\\Debug Log 1";
             string workbook = Path.GetDirectoryName(saved) + "\\" + Path.GetFileName(saved); // as Save_debug_file joins it; under Mono '\' is no separator
             using (XLWorkbook book = new XLWorkbook(workbook + ".xlsx"))
@@ -111,6 +99,13 @@ namespace Server.Tests
             Assert.All(heading.Values, value => Assert.Equal(90, value.Value));
             Assert.Contains(analysis.Undefined_debug_file_data, line => line.String == "Wire follow start");
 
+            Capture_and_save(folder);
+            Assert.True(File.Exists(workbook.Replace("Log 1", "Log 2") + ".xlsx"));
+        }
+
+        /// <summary>Captures the drive rows into the workbook and saves them as "Debug Log 1" in the folder.</summary>
+        private static UpdateProgressBarEvent Capture_and_save(string folder)
+        {
             Manager.Enable_debug_excel_file(true);
             try
             {
@@ -118,13 +113,12 @@ namespace Server.Tests
                 Rows_in_workbook();
                 int from = Events.Mark();
                 Manager.Save_debug_file(folder, "Debug Log 1", false);
-                Events.Wait<UpdateProgressBarEvent>(from, e => e.Proces_state == ProcesState.finish);
+                return Events.Wait<UpdateProgressBarEvent>(from, e => e.Proces_state == ProcesState.finish);
             }
             finally
             {
                 Manager.Enable_debug_excel_file(false);
             }
-            Assert.True(File.Exists(workbook.Replace("Log 1", "Log 2") + ".xlsx"));
         }
 
         [Fact]
