@@ -10,29 +10,6 @@ namespace Server.Tests
     public class RemoteAccessTests
     {
         [Fact]
-        public void B6_a_session_is_refused_without_a_serial_closes_and_opens_to_the_relay_robot()
-        {
-            RelayRobot.Connected();
-            int session_id = ((HttpClientDevice)Manager.Robot_api.Communication_device).Get_Session_id();
-            int from = Events.Mark();
-            Manager.Remote_access(true, string.Empty, RelayRobot.STATION);
-            Assert.Equal("Please enter a vaild robot serial and station name", Events.Wait<UserMessageEvent>(from, e => e.Header == "Remote Access").Message);
-
-            from = Events.Mark();
-            Manager.Remote_access(false, RelayRobot.Serial_number, RelayRobot.STATION);
-            Assert.Equal(RobotType.None, Events.Wait<ConnectedRobotChangeEvent>(from).Robot_type);
-            Assert.DoesNotContain(session_id, RelayRobot.State()["sessions"].Select(id => (int)id));
-
-            from = RelayRobot.Open();
-            RemoteAccessEvent opened = Events.Wait<RemoteAccessEvent>(from, e => !e.Is_update_setting_process);
-            Assert.True(opened.Is_connected);
-            Assert.Equal(RelayRobot.Serial_number, opened.Robot_serial_number);
-            Assert.Contains(opened.Session_id, RelayRobot.State()["sessions"].Select(id => (int)id));
-            Assert.Equal(RobotType.RX_robot, Events.Wait<ConnectedRobotChangeEvent>(from).Robot_type);
-            Assert.NotNull(RelayRobot.Settings_read(from));
-        }
-
-        [Fact]
         public void B8_the_watchdog_drops_a_robot_that_stops_answering_and_finds_it_again()
         {
             RelayRobot.Connected();
@@ -112,14 +89,17 @@ namespace Server.Tests
         }
 
         [Fact]
-        public void D1_all_settings_arrive_as_the_robot_holds_them()
+        public void D1_all_settings_arrive_again_on_request_as_the_robot_holds_them()
         {
             RelayRobot.Connected();
-            EepromStringResponseEvent strings = Events.Wait<EepromStringResponseEvent>(0, e => e.All_strings_returned);
+            int from = Events.Mark();
+            Manager.Robot_enable_get_settings();
+            EepromParametersResponseEvent parameters = RelayRobot.Settings_read(from);
+            Assert.NotNull(parameters);
+            Assert.NotNull(Events.Wait<RemoteAccessEvent>(from, e => e.Is_update_setting_process));
+            EepromStringResponseEvent strings = Events.Wait<EepromStringResponseEvent>(from, e => e.All_strings_returned);
             foreach (var text in RelayRobot.Data["strings"].Children<Newtonsoft.Json.Linq.JProperty>())
                 Assert.Equal((string)text.Value, strings.Response_info[Manager.Get_api_message_id("Eeprom_string_get")].api_parameters[int.Parse(text.Name)].parameter_string);
-
-            EepromParametersResponseEvent parameters = RelayRobot.Settings_read(0);
             Assert.Equal((int)RelayRobot.Data["highest_param_id"] + 1, parameters.Eeprom_param_values.Count);
             foreach (var value in RelayRobot.Data["values"].Children<Newtonsoft.Json.Linq.JProperty>())
                 Assert.Equal((long)value.Value, parameters.Eeprom_param_values.Single(p => p.Parameter_id == int.Parse(value.Name)).Parameter_value);
@@ -163,6 +143,37 @@ namespace Server.Tests
             Assert.True(RelayRobot.Received("Dummy") > dummies);
             Assert.True(Manager.Robot_dummy(1000));
             Assert.Equal(RobotType.RX_robot, Manager.Robot_get_type(true, 2000));
+        }
+    }
+
+    /// <summary>Runs before the other relay-robot collections: the program has not seen this robot yet, as at a new user's first opens.</summary>
+    [Collection("1 Remote access")]
+    public class RemoteAccessOpenTests
+    {
+        [Fact]
+        public void B6_after_a_missing_serial_and_a_refused_robot_the_right_open_reads_the_settings_and_a_close_drops_the_session()
+        {
+            int from = RelayRobot.Open(string.Empty);
+            Assert.Equal("Please enter a vaild robot serial and station name", Events.Wait<UserMessageEvent>(from, e => e.Header == "Remote Access").Message);
+
+            from = RelayRobot.Open("RX0000000000");
+            Assert.False(Events.Wait<RemoteAccessEvent>(from, e => !e.Is_update_setting_process).Is_connected);
+
+            from = RelayRobot.Open();
+            RemoteAccessEvent opened = Events.Wait<RemoteAccessEvent>(from, e => !e.Is_update_setting_process);
+            Assert.True(opened.Is_connected);
+            Assert.Equal(RelayRobot.Serial_number, opened.Robot_serial_number);
+            Assert.Contains(opened.Session_id, RelayRobot.State()["sessions"].Select(id => (int)id));
+            Assert.Equal(RobotType.RX_robot, Events.Wait<ConnectedRobotChangeEvent>(from, e => e.Robot_type != RobotType.None).Robot_type);
+            Assert.NotNull(RelayRobot.Settings_read(from));
+            bool[] starts = Events.All<EepromParametersResponseEvent>(from).Where(e => e.All_params_requested).Select(e => e.Get_settings_init).ToArray();
+            Assert.DoesNotContain(true, starts.Zip(starts.Skip(1), (read, next) => read && next)); // no read starts while another runs
+            Assert.Equal(RelayRobot.Serial_number, Manager.Robot_info.Robot_serial_number);
+
+            from = Events.Mark();
+            Manager.Remote_access(false, RelayRobot.Serial_number, RelayRobot.STATION);
+            Assert.Equal(RobotType.None, Events.Wait<ConnectedRobotChangeEvent>(from).Robot_type);
+            Assert.DoesNotContain(opened.Session_id, RelayRobot.State()["sessions"].Select(id => (int)id));
         }
     }
 }

@@ -233,10 +233,22 @@ namespace Server
                                     File_download_http(file.Key, file.Value).Wait();
                                     break;
                                 case BackgroundThreadState.Get_settings:
-                                    if (Robot_api.Get_robot_connection_type() == ConnectionType.Http_client)
-                                        run_again = false; // the connection thread reads the settings of a remote robot itself
-                                    else
-                                        Get_robot_settings();
+                                    if (!Monitor.TryEnter(Robot_settings_lock))
+                                    {
+                                        run_again = false; // the connection thread is connecting a remote robot and reads its settings itself
+                                        break;
+                                    }
+                                    try
+                                    {
+                                        if (Robot_get_setting_enable && Robot_api.Get_robot_connection_type() == ConnectionType.Http_client)
+                                            Get_robot_settings(2000, 2000); // the waits of the connection thread's read of a remote robot
+                                        else if (Robot_get_setting_enable)
+                                            Get_robot_settings();
+                                    }
+                                    finally
+                                    {
+                                        Monitor.Exit(Robot_settings_lock);
+                                    }
                                     break;
                                 case BackgroundThreadState.Renew_network_connection:
                                     Renew_communication_retry++;

@@ -687,16 +687,16 @@ namespace Server
 
         public virtual void Analyze_incoming_eeprom_string_get_message(byte[] incoming_packet)
         {
-            Received_string_id = incoming_packet[5];
             try
             {
-                Response_info[Manager.Get_api_message_id("Eeprom_string_get", DeviceType.Robot)].api_parameters[Requested_string_id].parameter_string = string.Empty;
+                Response_info[Manager.Get_api_message_id("Eeprom_string_get", DeviceType.Robot)].api_parameters[incoming_packet[5]].parameter_string = string.Empty;
                 int length = incoming_packet[1] - 7;
                 for (int i = 0; i < length; i++)
                 {
-                    Response_info[Manager.Get_api_message_id("Eeprom_string_get", DeviceType.Robot)].api_parameters[Requested_string_id]
+                    Response_info[Manager.Get_api_message_id("Eeprom_string_get", DeviceType.Robot)].api_parameters[incoming_packet[5]]
                         .parameter_string += Convert.ToChar(incoming_packet[6 + i]);
                 }
+                Received_string_id = incoming_packet[5]; // once the string is stored, for the waiting reader
             }
             catch (Exception ex)
             {

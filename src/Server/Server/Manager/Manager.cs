@@ -147,6 +147,7 @@ namespace Server
         public static bool Robot_get_eeprom_params_enable;
         public static bool Robot_get_eeprom_strings_enable;
         public static bool Robot_get_setting_enable = false;
+        private static readonly object Robot_settings_lock = new object();
         public static bool Robot_get_debug_enable = false;
         public static bool Robot_get_messages_enable = false;
 

@@ -583,6 +583,7 @@ namespace Server
 
                             case GlobalVariables.ConnectionType.Http_client:
 
+                                lock (Robot_settings_lock) // a remote robot found here has its settings read here, not by the background thread
                                 try
                                 {
                                     GlobalVariables.RobotType device_type = Robot_api.Find_robot(string.Empty);
