@@ -59,6 +59,7 @@ namespace Server.Tests
             Assert.Equal(RobotCpuMemorySize.M512KB, Manager.Robot_info.Cpu_memory_size);
             Assert.Equal("5", Record(RelayRobot.Serial_number, "MainboardVersion"));
             Assert.Equal("Update_Software_Version", Record(RelayRobot.Serial_number, "Spare5"));
+            Assert.Equal(string.Empty, Software_update().Error_message);
         }
 
         [Fact]

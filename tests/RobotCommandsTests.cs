@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Newtonsoft.Json.Linq;
 using Server.Events;
 using Xunit;
 using static Server.GlobalVariables;
@@ -259,15 +260,55 @@ namespace Server.Tests
             Assert.True(calibrations[(int)RxAPI.RobotCalibration.Wire]);
         }
 
+        private static List<string> Sd_card_files()
+        {
+            int from = Events.Mark();
+            Manager.Get_sd_card_files_name();
+            return Events.Wait<SdCardEvent>(from, e => e.Sd_card_command == SdCardCommand.Get_files_name && e.Files_count == e.Sd_files.Count).Sd_files.Select(file => file.Name).ToList();
+        }
+
         [Fact]
-        public void E6_E7_sd_card_and_ble_debug_send_nothing_to_a_remote_rx_robot()
+        public void E6_the_rk_robot_lists_its_sd_card_files_reads_one_and_deletes_one()
+        {
+            JObject rk = JObject.Parse(File.ReadAllText("../../../stubs/RemoteAccessServer/robot_rk.json"));
+            List<JToken> files = rk["sd_card"].ToList();
+            RelayRobot.Connected();
+            int from = Events.Mark();
+            Manager.Remote_access(false, RelayRobot.Serial_number, RelayRobot.STATION);
+            Events.Wait<ConnectedRobotChangeEvent>(from);
+            Manager.Add_new_device(DeviceType.Robot, ConnectionType.Http_client, RobotType.RK_robot);
+            try
+            {
+                Assert.NotNull(RelayRobot.Settings_read(RelayRobot.Open((string)rk["strings"]["2"])));
+                Assert.Equal(RobotType.RK_robot, Manager.Robot_info.Robot_type);
+                Assert.Equal(files.Select(file => (string)file["name"]), Sd_card_files());
+
+                from = Events.Mark();
+                Manager.Get_sd_card_files_content(new List<string> { (string)files[1]["name"] });
+                Assert.Equal((string)files[1]["content"], Events.Wait<SdCardEvent>(from, e => e.Sd_card_command == SdCardCommand.Get_file_content && e.Proccess_end).File_content);
+
+                Manager.Delete_sd_card_files(new List<string> { (string)files[0]["name"] });
+                Assert.Equal(files.Skip(1).Select(file => (string)file["name"]), Sd_card_files());
+            }
+            finally
+            {
+                RelayRobot.State("reload?sn=" + (string)rk["strings"]["2"]);
+                from = Events.Mark();
+                Manager.Remote_access(false, (string)rk["strings"]["2"], RelayRobot.STATION);
+                Events.Wait<ConnectedRobotChangeEvent>(from);
+                Manager.Add_new_device(DeviceType.Robot, ConnectionType.Http_client, RobotType.RX_robot);
+                RelayRobot.Connected();
+            }
+        }
+
+        [Fact]
+        public void E7_ble_debug_sends_nothing_to_a_remote_rx_robot()
         {
             RelayRobot.Connected();
-            int received = ((Newtonsoft.Json.Linq.JObject)RelayRobot.State()["received"]).Properties().Sum(p => (int)p.Value - (p.Name == "Robot_configuration" ? (int)p.Value : 0));
-            Manager.Delete_sd_card_files(new List<string> { "log.txt" });
+            int received = ((JObject)RelayRobot.State()["received"]).Properties().Sum(p => (int)p.Value - (p.Name == "Robot_configuration" ? (int)p.Value : 0));
             Manager.Enable_ble_debug(true);
             Thread.Sleep(1000);
-            Assert.Equal(received, ((Newtonsoft.Json.Linq.JObject)RelayRobot.State()["received"]).Properties().Sum(p => (int)p.Value - (p.Name == "Robot_configuration" ? (int)p.Value : 0)));
+            Assert.Equal(received, ((JObject)RelayRobot.State()["received"]).Properties().Sum(p => (int)p.Value - (p.Name == "Robot_configuration" ? (int)p.Value : 0)));
         }
     }
 }

@@ -6,7 +6,7 @@ Two pages, as src/Server/Software_version_manager/PriorityAPI.cs asks them:
   GetIsStolenRobot, each signed with the MD5 "&Code=" of its URL; answers are "Key=Value&..." texts;
 - the software-version manager (sql-server.example:8081, .../SoftwareVersionManager.aspx?robot=&robot_family_id=&code=),
   signed with the one's-complement byte sum of its parameters; it answers the software path, version,
-  RS 2013 adaptor flag, test version and mainboard version of the robot, '&'-separated.
+  RS 2013 adaptor flag, test version and mainboard version of a known robot, '&'-separated, then "Ack=1".
 The robot records start from robots.json and are kept in memory: what SetRobotInfo sends, a later GetRobotInfo returns.
 While /tmp/priority/<address>.down exists, the page on that address answers 503.
 
@@ -60,7 +60,7 @@ def software_version_manager(query):
         if record is None:
             return NO_DATA
         return "&".join(["SwUrl=" + record["SoftwarePath"], record["SwVersion"], record["Rs2013Adaptor"],
-                         record["SwTestVersion"], record["MainboardVersion"]])
+                         record["SwTestVersion"], record["MainboardVersion"], "Ack=1"])
 
 
 def byte_sum_code(text):

@@ -1,20 +1,24 @@
 #!/usr/bin/env python3
-"""Stand-in for the remote-access relay server (RemoteRobotConnection.asmx) and for the RX robot behind it.
+"""Stand-in for the remote-access relay server (RemoteRobotConnection.asmx) and for the robots behind it.
 
 The relay answers the four calls that HttpClientDevice (src/Code/HttpDevice.cs) makes, in the RemoteClient XML
 that XmlControl parses: CreateRemoteSession, RemoteClientPushData, RemoteClientPullData and DropRemoteSession.
 Every call must carry the MD5 "&Code=" of its query. Frames pushed into an open session go to the robot; the
-robot's replies wait in the session until the next pull.
+robot's replies wait in the session until the next pull. CreateRemoteSession links the session to the robot
+whose serial number it names: the RX robot of robot.json or the RK robot of robot_rk.json.
 
 The robot answers frames as an RX robot does (family byte 3): configuration, EEPROM strings and parameters and
 their defaults (held in memory, so a set is seen by a later get; a set of an unknown id is not acknowledged),
 miscellaneous eeprom_param_id_number and rom_memory_partition_crc, telemetry, A2D readings, acknowledge, reset and dummy, factory default,
 user messages and BIT; it keeps the clock it is given (external_data). While its debug bitmap parameter is not 0
 it sends the debug frames of robot.json, text and numbers, with every pull. Its identity and values come from robot.json.
+The RK robot (family byte 4) answers the same frames from robot_rk.json, and the SD-card frames (miscellaneous
+sd_card_manage) as RkAPI reads them: its files' names, a file's content in chunks, and deletes.
 
 Besides the relay calls: GET /stand-in/state gives what the robot has received (message counts, the last frame of
 each kind from its packet ids on, its clock) as JSON, GET /stand-in/power?on=0|1 switches the robot off and on (off:
-it answers nothing) and GET /stand-in/reload reloads its memory from robot.json.
+it answers nothing) and GET /stand-in/reload reloads its memory from its file; each acts on the RX robot, or on the
+robot that the query parameter sn names.
 
 Usage: relay.py [address] [port]   (default 127.0.0.2 80)
 """
@@ -44,6 +48,9 @@ MISC_EEPROM_PARAM_ID_NUMBER = 3
 MISC_ROM_MEMORY_PARTITION_CRC = 32
 EXTERNAL_DATA_DATE_AND_TIME = 1
 BIT_ACK_ID = 0x50
+MISC_SD_CARD_MANAGE = 72
+SD_GET_FILES_NAME, SD_GET_FILE_CONTENT = 1, 2
+SD_CHUNK = 64
 TELEMETRY_LENGTH = 101
 RESET_TIME = 0.3
 
@@ -83,8 +90,9 @@ def debug_frame(debug):
 
 
 class Robot:
-    def __init__(self, data):
-        self.load(data)
+    def __init__(self, file_name):
+        self.file_name = file_name
+        self.load()
         self.debug_sent = 0.0
         self.received = {}
         self.last = {}
@@ -93,8 +101,10 @@ class Robot:
         self.asleep_until = 0.0
         self.inbox = bytearray()
 
-    def load(self, data):
-        self.data = data
+    def load(self):
+        with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), self.file_name)) as data_file:
+            self.data = data = json.load(data_file)
+        self.sd_files = [dict(sd_file) for sd_file in data.get("sd_card", [])]
         self.strings = {int(k): v for k, v in data["strings"].items()}
         self.highest_param_id = data["highest_param_id"]
         self.defaults = [data["default_value"]] * (self.highest_param_id + 1)
@@ -182,6 +192,8 @@ class Robot:
                 return frame(22, 0, 0, u16(misc_type) + u16(self.highest_param_id) + u16(max(self.strings)))
             if misc_type == MISC_ROM_MEMORY_PARTITION_CRC:
                 return frame(22, pid1, pid2, u16(misc_type) + u16(data["rom_crc"]) + u16(0))
+            if misc_type == MISC_SD_CARD_MANAGE and "sd_card" in data:
+                return self.sd_card(packet[8], packet[9:-1].split(b"\0")[0].decode("utf-8"))
             return b""
         if message_id == 1:
             readings = data["a2d"]
@@ -217,10 +229,25 @@ class Robot:
             return frame(4, BIT_ACK_ID, BIT_ACK_ID) + frame(3, BIT_ACK_ID, BIT_ACK_ID, payload)
         return b""
 
+    def sd_card(self, command, name):
+        """Names: one frame per file (id u16, size u32, name), then END; content: chunks, then END; else delete the file."""
+        def reply(payload):
+            return frame(22, 0, 0, u16(MISC_SD_CARD_MANAGE) + list(payload))
+        if command == SD_GET_FILES_NAME:
+            return b"".join(reply(u16(f["id"]) + s32(len(f["content"].encode("utf-8"))) + list(f["name"].encode("utf-8")))
+                            for f in self.sd_files) + reply(u16(len(self.sd_files)) + s32(0) + list(b"END"))
+        sd_file = next((f for f in self.sd_files if f["name"] == name), None)
+        if command == SD_GET_FILE_CONTENT:
+            content = sd_file["content"].encode("utf-8") if sd_file else b""
+            return b"".join(reply(content[i:i + SD_CHUNK]) for i in range(0, len(content), SD_CHUNK)) + reply(b"END")
+        if sd_file:
+            self.sd_files.remove(sd_file)
+        return reply(name.encode("utf-8"))
+
 
 class Relay:
-    def __init__(self, robot):
-        self.robot = robot
+    def __init__(self, robots):
+        self.robots = robots
         self.sessions = {}
         self.next_session_id = 1000
         self.lock = threading.Lock()
@@ -229,28 +256,32 @@ class Relay:
         with self.lock:
             session_id = int(query.get("sessionid", ["0"])[0] or 0)
             if name == "CreateRemoteSession":
-                if query.get("sn", [""])[0] != self.robot.serial_number():
+                robot = self.robot(query.get("sn", [""])[0])
+                if robot is None:
                     return SESSION_PASSED, self.new_session(None), ""
                 if session_id not in self.sessions:
-                    session_id = self.new_session(bytearray())
-                elif self.sessions[session_id] is None:
-                    self.sessions[session_id] = bytearray()
+                    session_id = self.new_session(None)
+                if self.sessions[session_id] is None or self.sessions[session_id][0] is not robot:
+                    self.sessions[session_id] = (robot, bytearray())
                 return SESSION_OPEN, session_id, ""
             if name == "DropRemoteSession":
                 self.sessions.pop(session_id, None)
                 return SESSION_PASSED, session_id, ""
-            outbox = self.sessions.get(session_id)
-            if outbox is None:
+            if self.sessions.get(session_id) is None:
                 return 0, session_id, ""
+            robot, outbox = self.sessions[session_id]
             if name == "RemoteClientPushData":
-                outbox += self.robot.take(bytes.fromhex(query.get("message", [""])[0]))
+                outbox += robot.take(bytes.fromhex(query.get("message", [""])[0]))
                 return SESSION_PASSED, session_id, ""
             if name == "RemoteClientPullData":
-                outbox += self.robot.debug_output()
+                outbox += robot.debug_output()
                 message = outbox.hex().upper()
                 outbox.clear()
                 return SESSION_PASSED, session_id, message
         return 0, 0, ""
+
+    def robot(self, serial_number):
+        return next((robot for robot in self.robots if robot.serial_number() == serial_number), None)
 
     def new_session(self, outbox):
         session_id = self.next_session_id
@@ -275,12 +306,12 @@ class Handler(BaseHTTPRequestHandler):
         self.reply(status, session_id, message, "")
 
     def stand_in(self, name, query):
-        robot = self.relay.robot
         with self.relay.lock:
+            robot = self.relay.robot(query.get("sn", [""])[0]) or self.relay.robots[0]
             if name == "power":
                 robot.powered = query.get("on", ["1"])[0] != "0"
             if name == "reload":
-                robot.load(load_robot_data())
+                robot.load()
             body = json.dumps({"powered": robot.powered, "received": robot.received, "last": robot.last,
                                "clock": robot.clock, "sessions": sorted(self.relay.sessions)})
         self.send(body.encode(), "application/json")
@@ -302,15 +333,10 @@ class Handler(BaseHTTPRequestHandler):
         pass
 
 
-def load_robot_data():
-    with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), "robot.json")) as data_file:
-        return json.load(data_file)
-
-
 def main():
     address = sys.argv[1] if len(sys.argv) > 1 else "127.0.0.2"
     port = int(sys.argv[2]) if len(sys.argv) > 2 else 80
-    Handler.relay = Relay(Robot(load_robot_data()))
+    Handler.relay = Relay([Robot("robot.json"), Robot("robot_rk.json")])
     ThreadingHTTPServer((address, port), Handler).serve_forever()
 
 
