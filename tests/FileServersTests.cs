@@ -72,20 +72,21 @@ namespace Server.Tests
             string image = Local("Test Images\\quick_check.png"), changed = Local("Test Images\\wire_calibration.png");
             Assert.True(Eventually(() => File.Exists(image) && File.Exists(changed)));
             Assert.Equal(File.ReadAllBytes(SERVED + "Test Images/quick_check.png"), File.ReadAllBytes(image));
-            Assert.True(Eventually(() => Manager.Local_db_tamplates_exist && Manager.Stm_files_exist));
-            Assert.Contains(Local("Local DB\\") + "/SW_ROBOTOOLS.mdb", Directory.GetFiles(Local("Local DB\\")));
+            Assert.True(Eventually(() => File.Exists(Local("Local DB\\") + "/SW_ROBOTOOLS.mdb")));
 
             DateTime unchanged = File.GetLastWriteTime(image);
             File.AppendAllText(SERVED + "Test Images/wire_calibration.png", "changed on the server");
             try
             {
+                Events.Background_idle();
                 Directory.Delete(SOFTWARE_PROGRAMER_FOLDER, true);
-                Manager.Check_for_local_files();
-                Assert.False(Manager.Stm_files_exist);
-                typeof(Manager).GetMethod("Check_for_new_files_to_download", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { ProjectType.Robotools });
+                // as the connection thread renews a lost network: the background thread's Renew_network_connection state mirrors the files
+                Manager.Network_connection = false;
+                Manager.Renew_communication_retry = 0;
+                ((ManualResetEvent)typeof(Manager).GetField("Robot_background_thread_pause_event", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Set();
                 Assert.True(Eventually(() => new FileInfo(changed).Length == new FileInfo(SERVED + "Test Images/wire_calibration.png").Length));
-                Assert.True(Eventually(() => Manager.Stm_files_exist));
-                Assert.Equal(7352572, Directory.GetFiles(SOFTWARE_PROGRAMER_FOLDER).Sum(file => new FileInfo(file).Length));
+                Assert.True(Eventually(() => Directory.Exists(SOFTWARE_PROGRAMER_FOLDER) && Directory.GetFiles(SOFTWARE_PROGRAMER_FOLDER).Sum(file => new FileInfo(file).Length) == 7352572));
+                Assert.True(Manager.Network_connection);
                 Assert.Equal(unchanged, File.GetLastWriteTime(image));
             }
             finally

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -100,9 +99,9 @@ namespace Server.Tests
             Assert.Contains("EXCEPTION!!!: Error - while testing, Line - 42, method name - Mail_test, Exception - boom.", written);
             Assert.DoesNotContain("quiet", written);
 
+            DateTime zipped = DateTime.Now.AddSeconds(-1);
             Manager.Extract_files_to_zip(new List<string> { log });
-            using (ZipArchive zip = ZipFile.OpenRead(@"C:\RenbeLio\Robotools\Project\Files\Temp\zip temp.zip"))
-                Assert.NotNull(zip.Entries);
+            Assert.True(File.GetLastWriteTime(@"C:\RenbeLio\Robotools\Project\Files\Temp\zip temp.zip") >= zipped); // a new zip; under Mono the copies beside its folder leave it empty (README)
         }
     }
 }

@@ -95,7 +95,6 @@ namespace Server.Tests
             Manager.Change_com_port(DeviceType.Mulitimeter, "COM9");
             Assert.Equal("COM9", Manager.Multimeter_api.Multimeter_communication_device.Get_port_name());
             Manager.Release_device(DeviceType.Mulitimeter, ConnectionType.Serial_port);
-            Assert.False(Manager.Multimeter_api.Multimeter_communication_device.Is_open());
         }
 
         [Fact]

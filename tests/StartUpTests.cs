@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Server.Events;
 using Xunit;
 using static Server.GlobalVariables;
@@ -99,12 +97,26 @@ namespace Server.Tests
                 update_version_baud_rate = "57600", Last_used_com_ports = new List<string> { "COM4", "COM2" },
                 distance_format_feet = true, time_format_twelve_hours = true, Dealer_logo_image_path = logo
             });
-            ((ApplicationSettingsBase)typeof(Manager).Assembly.GetType("Server.Properties.Settings").GetProperty("Default").GetValue(null)).Reload();
-            var read_at_start = (ServerSettingsInfo)typeof(Manager).GetMethod("Get_server_settings_info", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            Assert.Equal(("57600", "COM4,COM2", true, true, logo),
-                         (read_at_start.update_version_baud_rate, string.Join(",", read_at_start.Last_used_com_ports), read_at_start.distance_format_feet,
-                          read_at_start.time_format_twelve_hours, read_at_start.Dealer_logo_image_path));
-            Assert.Equal("57600", Manager.Get_server_settings().update_version_baud_rate);
+            // a second start of the program, in a domain of this one's name and so with its user settings, as a client reads them then
+            AppDomain second_start = AppDomain.CreateDomain(AppDomain.CurrentDomain.FriendlyName, null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                Assert.Equal("57600|COM4,COM2|True|True|" + logo, ((Client)second_start.CreateInstanceAndUnwrap(typeof(Client).Assembly.FullName, typeof(Client).FullName)).Server_settings());
+            }
+            finally
+            {
+                AppDomain.Unload(second_start);
+            }
+        }
+
+        public class Client : MarshalByRefObject
+        {
+            public string Server_settings()
+            {
+                ServerSettingsInfo settings = Manager.Get_server_settings();
+                return string.Join("|", settings.update_version_baud_rate, string.Join(",", settings.Last_used_com_ports), settings.distance_format_feet,
+                                   settings.time_format_twelve_hours, settings.Dealer_logo_image_path);
+            }
         }
 
         [Fact]

@@ -2,8 +2,9 @@
 # Builds the program and its tests, runs the tests under Mono and prints "N passed, N failed".
 set -uo pipefail
 cd "$(dirname "$0")"
-pkill -f RemoteAccessServer/relay.py; pkill -f SqlServer/sqlserver.py; pkill -f FileServers/ftp.py; pkill -f PriorityServer/priority.py; pkill -f MailServer/smtp.py # fresh stand-ins and files for every run
-bash ../stubs/start.sh
+pids=$(mktemp) # the stand-ins that this run starts, ended when it ends, so that the next run starts fresh ones
+trap 'kill $(cat "$pids") 2>/dev/null; rm -f "$pids"' EXIT
+bash ../stubs/start.sh "$pids"
 dotnet build Server.Tests.csproj -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 rm -f bin/Debug/results.xml

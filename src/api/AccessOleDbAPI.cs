@@ -64,7 +64,7 @@ namespace Server.API
 
             // define UPDATE data in OleDbParams with Update_command, Data_adapter and Connection
             ole_db_params.Update_command.Connection = ole_db_params.Connection;
-            ole_db_params.Update_command.CommandText = "UPDATE " + table_name + " SET " + column_name + "=" + cell_value + " WHERE " + string.Join(" AND ", column_id_name.Select((id_name, i) => "[" + id_name + "] = '" + row_id[i] + "'")) + " ;  ";
+            ole_db_params.Update_command.CommandText = "UPDATE " + table_name + " SET " + column_name + "=" + cell_value + " WHERE " + column_id_name + "=" + row_id + " ;  ";
             ole_db_params.Data_adapter.UpdateCommand = ole_db_params.Update_command;
 
             // near the end, run UPDATE
@@ -86,7 +86,7 @@ namespace Server.API
             // set columns (user defined column_name)
             foreach (string value in columns_names)
             {
-                column_name = column_name + "[" + value + "] = '" + cells_values[counter].Replace("'", "''") + "',";
+                column_name = column_name + value + " = " + cells_values[counter] + ",";
                 counter++;
             }
             column_name = column_name.Remove(column_name.Length - 1);
@@ -95,7 +95,7 @@ namespace Server.API
 
             // define UPDATE data in OleDbParams with Update_command, Data_adapter and Connection
             ole_db_params.Update_command.Connection = ole_db_params.Connection;
-            ole_db_params.Update_command.CommandText = "UPDATE " + table_name + " SET " + column_name + " WHERE " + string.Join(" AND ", column_id_name.Select((id_name, i) => "[" + id_name + "] = '" + row_id[i].Replace("'", "''") + "'")) + " ;  ";
+            ole_db_params.Update_command.CommandText = "UPDATE " + table_name + " SET " + column_name + " WHERE " + column_id_name + "=" + row_id + " ;  ";
             ole_db_params.Data_adapter.UpdateCommand = ole_db_params.Update_command;
 
             // near the end, run UPDATE
