@@ -258,9 +258,9 @@ class Relay:
             if name == "CreateRemoteSession":
                 robot = self.robot(query.get("sn", [""])[0])
                 if robot is None:
-                    return SESSION_PASSED, self.new_session(None), ""
+                    return SESSION_PASSED, self.new_session(), ""
                 if session_id not in self.sessions:
-                    session_id = self.new_session(None)
+                    session_id = self.new_session()
                 if self.sessions[session_id] is None or self.sessions[session_id][0] is not robot:
                     self.sessions[session_id] = (robot, bytearray())
                 return SESSION_OPEN, session_id, ""
@@ -283,10 +283,11 @@ class Relay:
     def robot(self, serial_number):
         return next((robot for robot in self.robots if robot.serial_number() == serial_number), None)
 
-    def new_session(self, outbox):
+    def new_session(self):
+        """A new session, linked to no robot until an open names one."""
         session_id = self.next_session_id
         self.next_session_id += 1
-        self.sessions[session_id] = outbox
+        self.sessions[session_id] = None
         return session_id
 
 
