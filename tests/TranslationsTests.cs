@@ -12,6 +12,9 @@ namespace Server.Tests
     {
         private static DataTable Translations(string english)
         {
+            // the background thread stores a new key through the same Database_api: query once it has done so
+            Assert.True(Eventually(() => New_translation_keys.Count == 0));
+            Events.Background_idle();
             Manager.Database_api.Database_initial_catalog = "SW_ROBOTOOLS";
             return Manager.Database_api.Send_query("SELECT * FROM Translations WHERE English = '" + english + "'");
         }
