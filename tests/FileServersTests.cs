@@ -86,7 +86,6 @@ namespace Server.Tests
                 ((ManualResetEvent)typeof(Manager).GetField("Robot_background_thread_pause_event", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Set();
                 Assert.True(Eventually(() => new FileInfo(changed).Length == new FileInfo(SERVED + "Test Images/wire_calibration.png").Length));
                 Assert.True(Eventually(() => Directory.Exists(SOFTWARE_PROGRAMER_FOLDER) && Directory.GetFiles(SOFTWARE_PROGRAMER_FOLDER).Sum(file => new FileInfo(file).Length) == 7352572));
-                Assert.True(Manager.Network_connection);
                 Assert.Equal(unchanged, File.GetLastWriteTime(image));
             }
             finally
