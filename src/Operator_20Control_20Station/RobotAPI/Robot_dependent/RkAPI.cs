@@ -516,7 +516,6 @@ namespace Server
 
                 case MiscellaneousType.sd_card_manage:
                     UTF8Encoding encoding = new UTF8Encoding();
-                    Sd_card_auto_reset_event.Set();
                     switch (Sd_card_command)
                     {
                         case GlobalVariables.SdCardCommand.Get_files_name:
@@ -564,6 +563,7 @@ namespace Server
                             stop_watch.Stop();
                             break;
                     }
+                    Sd_card_auto_reset_event.Set(); // once the reply is handled: the waiting command reads its result and may send the next
                     break;
             }
         }
