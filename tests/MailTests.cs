@@ -91,10 +91,13 @@ namespace Server.Tests
         {
             string start = (string)typeof(Manager).GetField("Start_application_date_time", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             string log = Manager.Application_local_folder_path + @"Logs\" + start + ".txt";
+            using (new FileStream(log, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None)) // another writer holds the file: the line waits for the next one
+                Manager.Add_line_to_log_file("Mail test", "held");
             Manager.Add_line_to_log_file("Mail test", "a line");
             Manager.Catch_exception(new InvalidOperationException("boom"), "Mail_test", 42, "while testing");
             Manager.Catch_exception(new InvalidOperationException("quiet"), "Get_all_files");
             string written = File.ReadAllText(log);
+            Assert.Contains(": Mail test: held." + Environment.NewLine, written);
             Assert.Contains(": Mail test: a line." + Environment.NewLine, written);
             Assert.Contains("EXCEPTION!!!: Error - while testing, Line - 42, method name - Mail_test, Exception - boom.", written);
             Assert.DoesNotContain("quiet", written);
