@@ -30,7 +30,7 @@ if ! pgrep -f "MailServer/smtp.py" >/dev/null; then
   echo $! >> "$pids"
 fi
 if ! pgrep -f "FileServers/ftp.py" >/dev/null; then
-  rm -rf /tmp/fileservers && mkdir -p /tmp/fileservers/root && cp -r ../files /tmp/fileservers/root/Files
+  rm -rf /tmp/fileservers && mkdir -p /tmp/fileservers/root && cp -rp ../files /tmp/fileservers/root/Files
   nohup /usr/bin/python3 FileServers/ftp.py /tmp/fileservers/root 127.0.0.7 127.0.0.8 127.0.0.9 >/tmp/fileservers/ftp.log 2>&1 &
   echo $! >> "$pids"
 fi
