@@ -271,19 +271,17 @@ namespace Server.Tests
         public void E6_the_rk_robot_lists_its_sd_card_files_reads_one_and_deletes_one()
         {
             JObject rk = JObject.Parse(File.ReadAllText("../../../stubs/RemoteAccessServer/robot_rk.json"));
+            string rk_serial = (string)rk["strings"]["2"];
             List<JToken> files = rk["sd_card"].ToList();
             RelayRobot.Connected();
-            int from = Events.Mark();
-            Manager.Remote_access(false, RelayRobot.Serial_number, RelayRobot.STATION);
-            Events.Wait<ConnectedRobotChangeEvent>(from);
-            Manager.Add_new_device(DeviceType.Robot, ConnectionType.Http_client, RobotType.RK_robot);
+            Close_and_add_robot(RelayRobot.Serial_number, RobotType.RK_robot);
             try
             {
-                Assert.NotNull(RelayRobot.Settings_read(RelayRobot.Open((string)rk["strings"]["2"])));
+                Assert.NotNull(RelayRobot.Settings_read(RelayRobot.Open(rk_serial)));
                 Assert.Equal(RobotType.RK_robot, Manager.Robot_info.Robot_type);
                 Assert.Equal(files.Select(file => (string)file["name"]), Sd_card_files());
 
-                from = Events.Mark();
+                int from = Events.Mark();
                 Manager.Get_sd_card_files_content(new List<string> { (string)files[1]["name"] });
                 Assert.Equal((string)files[1]["content"], Events.Wait<SdCardEvent>(from, e => e.Sd_card_command == SdCardCommand.Get_file_content && e.Proccess_end).File_content);
 
@@ -292,13 +290,19 @@ namespace Server.Tests
             }
             finally
             {
-                RelayRobot.State("reload?sn=" + (string)rk["strings"]["2"]);
-                from = Events.Mark();
-                Manager.Remote_access(false, (string)rk["strings"]["2"], RelayRobot.STATION);
-                Events.Wait<ConnectedRobotChangeEvent>(from);
-                Manager.Add_new_device(DeviceType.Robot, ConnectionType.Http_client, RobotType.RX_robot);
+                RelayRobot.State("reload?sn=" + rk_serial);
+                Close_and_add_robot(rk_serial, RobotType.RX_robot);
                 RelayRobot.Connected();
             }
+        }
+
+        /// <summary>Closes the remote session of one robot and adds the device of the next robot family, as a client switches robots.</summary>
+        private static void Close_and_add_robot(string serial_number, RobotType next_robot_type)
+        {
+            int from = Events.Mark();
+            Manager.Remote_access(false, serial_number, RelayRobot.STATION);
+            Events.Wait<ConnectedRobotChangeEvent>(from);
+            Manager.Add_new_device(DeviceType.Robot, ConnectionType.Http_client, next_robot_type);
         }
 
         [Fact]

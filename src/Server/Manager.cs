@@ -240,10 +240,13 @@ namespace Server
                                     }
                                     try
                                     {
-                                        if (Robot_get_setting_enable && Robot_api.Get_robot_connection_type() == ConnectionType.Http_client)
-                                            Get_robot_settings(2000, 2000); // the waits of the connection thread's read of a remote robot
-                                        else if (Robot_get_setting_enable)
-                                            Get_robot_settings();
+                                        if (Robot_get_setting_enable)
+                                        {
+                                            if (Robot_api.Get_robot_connection_type() == ConnectionType.Http_client)
+                                                Get_robot_settings(2000, 2000); // the waits of the connection thread's read of a remote robot
+                                            else
+                                                Get_robot_settings();
+                                        }
                                     }
                                     finally
                                     {
