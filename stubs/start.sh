@@ -36,4 +36,4 @@ if ! pgrep -f "FileServers/ftp.py" >/dev/null; then
 fi
 pgrep -f "FileServers/nginx.conf" >/dev/null || { nginx -c "$PWD/FileServers/nginx.conf" && nginx_started=1; }
 sleep 1
-[ -n "${nginx_started:-}" ] && cat /tmp/nginx-fileservers.pid >> "$pids"
+[ -z "${nginx_started:-}" ] || cat /tmp/nginx-fileservers.pid >> "$pids"

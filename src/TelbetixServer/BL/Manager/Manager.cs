@@ -560,7 +560,7 @@ namespace Server
                                         }
 
                                         GlobalVariables.RobotType device_type = Robot_api.Find_robot(com_port);
-                                        if (device_type != GlobalVariables.RobotType.None)
+                                        if (device_type != GlobalVariables.RobotType.None && Robot_api.Get_robot_connection_type() == GlobalVariables.ConnectionType.Serial_port) // a robot found over the relay is connected by the Http_client branch
                                         {
                                             //A device from robot family was found     
                                             Saerch_mode = GlobalVariables.SearchRobotComPortMode.singel_port;
