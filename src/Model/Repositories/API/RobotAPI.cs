@@ -388,7 +388,6 @@ namespace Server
                                 }
                     queue_packets_count = outgoing_packets_queue.Count;
                 }
-                outgoing_packets_queue.m_outgoing_communication_auto_reset_event.Reset();
             }
         }
 
