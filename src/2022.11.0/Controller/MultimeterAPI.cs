@@ -309,7 +309,7 @@ namespace Server
 
         private Nullable<double> Measurement_get(Units_Id units_id)
         {
-            if (Measurement_valid[(int)units_id]) return Measurement_number;
+            if (Measurement_valid[(int)units_id]) return Measurement[(int)units_id];
             return null;
         }
 
