@@ -245,7 +245,7 @@ namespace Server
                             break;
                         case GlobalVariables.CommandFunctions.Save_configuration_parameter:
                             long param_value = Get_configuration_param_value(command);
-                            Configuration_parameters.Add(command.Parameters, param_value);
+                            Configuration_parameters[command.Parameters] = param_value;
                             Get_response = true;
                             break;
                         default:
@@ -281,6 +281,7 @@ namespace Server
 
                 for (int i = 0; i < command.Test_Results.Count(); i++)
                 {
+                    first_measured_value = null;
                     await Task.Delay(command.Test_Results[i].Sampling_delay);
 
                     if (Get_response == false)
@@ -505,6 +506,10 @@ namespace Server
             }
             catch (Exception)
             {
+                if (command.Fail_next_command == TEST_END_SIGN.ToString())
+                    command.Command_state = GlobalVariables.TestState.Finish_Fail;
+                else
+                    command.Command_state = GlobalVariables.TestState.Fail;
             }
         }
 
@@ -526,7 +531,7 @@ namespace Server
                         if (int.TryParse(command.Fail_next_command, out next_command_id))
                         {
                             await Send_test_message_event(command.Fail_user_message, command.Fail_Image_Path, GlobalVariables.DialogsUserButton.Ok, (GlobalVariables.DialogsUserButton)button_text);
-                            Current_test.Current_command = Current_test.Test_commands.Find(next_command => next_command.Command_id == next_command_id);
+                            Current_test.Current_command = Current_test.Test_commands.Find(next_command => next_command.Command_id == next_command_id && next_command.Loop_id == Loop_index);
                         }
                         else
                         {
@@ -540,7 +545,7 @@ namespace Server
                                     if (GlobalVariables.Bit_test_errors_bit.Contains(errorId))
                                     {
                                         next_command_id = range.range2[range.range1.FindIndex(a => a == errorId)];
-                                        Current_test.Current_command = Current_test.Test_commands.Find(next_command => next_command.Command_id == next_command_id);
+                                        Current_test.Current_command = Current_test.Test_commands.Find(next_command => next_command.Command_id == next_command_id && next_command.Loop_id == Loop_index);
                                         test_end = false;
                                         break;
                                     }
