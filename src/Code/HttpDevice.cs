@@ -17,6 +17,7 @@ namespace Server
     {
         private static volatile HttpClientDevice instance;
         private static readonly object lockObj = new object();
+        private readonly object buffer_lock = new object();
 
         #region Parameters
 
@@ -340,8 +341,11 @@ namespace Server
                 {
                     for (int i = 0; i < (message.Length-1); i = i + 2)
                     {
-                        Incomming_buffer[Receive_buffer_cyclic_index] = byte.Parse(message.Substring(i, 2), NumberStyles.HexNumber);
-                        Receive_buffer_cyclic_index = (Receive_buffer_cyclic_index + 1) % COM_INCOMING_BUFFER_BYTES_NUMBER_MAX;
+                        lock (buffer_lock)
+                        {
+                            Incomming_buffer[Receive_buffer_cyclic_index] = byte.Parse(message.Substring(i, 2), NumberStyles.HexNumber);
+                            Receive_buffer_cyclic_index = (Receive_buffer_cyclic_index + 1) % COM_INCOMING_BUFFER_BYTES_NUMBER_MAX;
+                        }
                         Incoming_byte_auto_reset_event.Set();
                     }   
                 } 
@@ -423,10 +427,13 @@ namespace Server
 
         public override bool Is_buffer_empty()
         {
-            if (Is_open() && Incomming_buffer.Count() > 0)
-                return true;
-            else
-                return false;
+            lock (buffer_lock)
+            {
+                if (Is_open() && Receive_buffer_cyclic_index > 0)
+                    return false;
+                else
+                    return true;
+            }
         }
 
         /// <summary>
@@ -445,10 +452,13 @@ namespace Server
         public override byte[] Read_all()
         {
             byte[] received_buffer = new byte[COM_INCOMING_BUFFER_BYTES_NUMBER_MAX];
-            if (!Is_buffer_empty())
+            lock (buffer_lock)
             {
-                received_buffer = Incomming_buffer;
-                Discard_in_buffer();
+                if (!Is_buffer_empty())
+                {
+                    received_buffer = (byte[])Incomming_buffer.Clone();
+                    Discard_in_buffer();
+                }
             }
             return received_buffer;
         }
@@ -460,10 +470,14 @@ namespace Server
         public override byte Read_byte()
         {
             byte received_byte = 0;
-            if (!Is_buffer_empty())
+            lock (buffer_lock)
             {
-                received_byte = Incomming_buffer[0];
-                Array.Copy(Incomming_buffer, Incomming_buffer, Incomming_buffer.Length - 1);
+                if (!Is_buffer_empty())
+                {
+                    received_byte = Incomming_buffer[0];
+                    Array.Copy(Incomming_buffer, 1, Incomming_buffer, 0, Incomming_buffer.Length - 1);
+                    Receive_buffer_cyclic_index--;
+                }
             }
 
             return received_byte;
@@ -474,9 +488,12 @@ namespace Server
         /// </summary>
         public override void Discard_in_buffer()
         {
-            if (!Is_buffer_empty())
+            lock (buffer_lock)
             {
-                Array.Clear(Incomming_buffer, 0, Incomming_buffer.Length);
+                if (!Is_buffer_empty())
+                {
+                    Array.Clear(Incomming_buffer, 0, Incomming_buffer.Length);
+                }
             }
 
         }
@@ -487,7 +504,10 @@ namespace Server
         /// <returns></returns>
         public override int Bytes_to_read()
         {
-            return Incomming_buffer.Count();
+            lock (buffer_lock)
+            {
+                return Receive_buffer_cyclic_index;
+            }
         }
 
 
