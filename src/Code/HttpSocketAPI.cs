@@ -72,6 +72,10 @@ namespace Server
                 catch (Exception)
                 {
                     nretry++;
+                    if (nretry >= 100)
+                    {
+                        throw;
+                    }
                 }
             }
         }
