@@ -306,7 +306,7 @@ namespace Server
                     {
                         Serial_port.DiscardInBuffer();
                         Serial_port.Close();
-                        return Serial_port.IsOpen;
+                        return !Serial_port.IsOpen;
                     }
                 }
                 catch (Exception e)
@@ -430,10 +430,10 @@ namespace Server
 
             timer.Start();
 
-            while (Serial_port.BytesToRead > 0 && timer.ElapsedMilliseconds < buffer_wait_time)
+            while (Serial_port.BytesToRead > 0 && total_bytes_read < buffer.Length && timer.ElapsedMilliseconds < buffer_wait_time)
             {
-                new_bytes_read = Serial_port.BytesToRead;
-                Serial_port.Read(buffer, total_bytes_read, new_bytes_read);
+                new_bytes_read = Math.Min(Serial_port.BytesToRead, buffer.Length - total_bytes_read);
+                new_bytes_read = Serial_port.Read(buffer, total_bytes_read, new_bytes_read);
                 total_bytes_read += new_bytes_read;
             }
 
