@@ -218,6 +218,8 @@ namespace Server
 
             System.Threading.Thread.Sleep(10);
 
+            Response_info.Clear();
+
             for (int i = 0; i <= Enum.GetValues(typeof(ApiMessageId)).Cast<int>().Max(); i++)
             {
                 GlobalVariables.ResponseInfoType response = new GlobalVariables.ResponseInfoType();

@@ -1297,6 +1297,8 @@ namespace Server
 
             System.Threading.Thread.Sleep(10);
 
+            Response_info.Clear();
+
             //build response message status table
             for (Int32 i = 0; i <= Enum.GetValues(typeof(ApiMessageId)).Cast<Int32>().Max(); i++)
             {

@@ -241,6 +241,8 @@ namespace Server
             Thread.Sleep(10);
 
 
+            Response_info.Clear();
+
             for (int i = 0; i <= Enum.GetValues(typeof(ApiMessageId)).Cast<Int32>().Max(); i++)
             {
                 GlobalVariables.ResponseInfoType res_info = new GlobalVariables.ResponseInfoType();

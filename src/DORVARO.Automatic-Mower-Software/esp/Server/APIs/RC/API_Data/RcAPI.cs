@@ -336,6 +336,8 @@ namespace Server
 
             Thread.Sleep(10);
 
+            Response_info.Clear();
+
             for (int i = 0; i <= Enum.GetValues(typeof(ApiMessageId)).Cast<int>().Max(); ++i)
             {
                 ResponseInfoType response_info_type = new ResponseInfoType();
