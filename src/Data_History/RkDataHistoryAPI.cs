@@ -35,6 +35,8 @@ namespace Server.Data_History
     {
       System.Data.DataTable data_table = Manager.Database_api.Send_query("SELECT * FROM [SW_DATA_GENERAL].[dbo].[Edge Near Wire End Reasons]", 240);
       Near_wire_end_reasons = new System.Collections.Generic.List<GlobalVariables.HistoryDataNearWireEndReasonsType>();
+      if (data_table == null)
+        return Near_wire_end_reasons;
       GlobalVariables.HistoryDataNearWireEndReasonsType near_wire_end_reason;
 
       foreach (System.Data.DataRow row in data_table.Rows)
@@ -1259,7 +1261,7 @@ namespace Server.Data_History
       {
         if (row["Param 183"] != System.DBNull.Value && row["Param 184"] != System.DBNull.Value)
         {
-          int time_identifier = ((short)row["Param 183"] << 16) | (short)row["Param 184"];
+          int time_identifier = ((short)row["Param 183"] << 16) | (ushort)(short)row["Param 184"];
           if (time_identifier > 0)
           {
             System.DateTime required_mow_hours_main = new System.DateTime();
@@ -1277,7 +1279,7 @@ namespace Server.Data_History
       {
         if (row["Param 189"] != System.DBNull.Value && row["Param 190"] != System.DBNull.Value)
         {
-          int time_identifier = ((short)row["Param 189"] << 16) | (short)row["Param 190"];
+          int time_identifier = ((short)row["Param 189"] << 16) | (ushort)(short)row["Param 190"];
           if (time_identifier > 0)
           {
             System.DateTime required_mow_hours_sub1 = new System.DateTime();
@@ -1295,7 +1297,7 @@ namespace Server.Data_History
       {
         if (row["Param 191"] != System.DBNull.Value && row["Param 192"] != System.DBNull.Value)
         {
-          int time_identifier = ((short)row["Param 191"] << 16) | (short)row["Param 192"];
+          int time_identifier = ((short)row["Param 191"] << 16) | (ushort)(short)row["Param 192"];
           if (time_identifier > 0)
           {
             System.DateTime required_mow_hours_sub2 = new System.DateTime();
@@ -1313,7 +1315,7 @@ namespace Server.Data_History
       {
         if (row["Param 193"] != System.DBNull.Value && row["Param 194"] != System.DBNull.Value)
         {
-          int time_identifier = ((short)row["Param 193"] << 16) | (short)row["Param 194"];
+          int time_identifier = ((short)row["Param 193"] << 16) | (ushort)(short)row["Param 194"];
           if (time_identifier > 0)
           {
             System.DateTime required_mow_hours_sub3 = new System.DateTime();
@@ -1331,7 +1333,7 @@ namespace Server.Data_History
       {
         if (row["Param 195"] != System.DBNull.Value && row["Param 196"] != System.DBNull.Value)
         {
-          int time_identifier = ((short)row["Param 195"] << 16) | (short)row["Param 196"];
+          int time_identifier = ((short)row["Param 195"] << 16) | (ushort)(short)row["Param 196"];
           if (time_identifier > 0)
           {
             System.DateTime required_mow_hours_sub4 = new System.DateTime();
@@ -1349,7 +1351,7 @@ namespace Server.Data_History
       {
         if (row["Param 185"] != System.DBNull.Value && row["Param 186"] != System.DBNull.Value)
         {
-          int time_identifier = ((short)row["Param 185"] << 16) | (short)row["Param 186"];
+          int time_identifier = ((short)row["Param 185"] << 16) | (ushort)(short)row["Param 186"];
           if (time_identifier > 0)
           {
             System.DateTime required_mow_hours_a = new System.DateTime();
@@ -1367,7 +1369,7 @@ namespace Server.Data_History
       {
         if (row["Param 187"] != System.DBNull.Value && row["Param 188"] != System.DBNull.Value)
         {
-          int time_identifier = ((short)row["Param 187"] << 16) | (short)row["Param 188"];
+          int time_identifier = ((short)row["Param 187"] << 16) | (ushort)(short)row["Param 188"];
           if (time_identifier > 0)
           {
             System.DateTime required_mow_hours_b = new System.DateTime();
