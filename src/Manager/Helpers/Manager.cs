@@ -169,6 +169,7 @@ namespace Server
                         /********************************************************************************/
 
                         /**********************************Test Devices**********************************/
+                        int devices_sql_start = sb.Length;
                         sb.Append("INSERT INTO [Test Devices]");
                         sb.Append(" (");
                         for (int i = 0; i < SqlServerTestDevicesTableColumnNames.Column_names.Count(); i++)
@@ -193,6 +194,7 @@ namespace Server
                             sb.Append(") ");
                             if (i != test.Devices.Count() - 1) sb.Append(",");
                         }
+                        if (test.Devices.Count() == 0) sb.Length = devices_sql_start;
                         /********************************************************************************/
 
                         /**********************************Tests Commands********************************/
@@ -238,6 +240,7 @@ namespace Server
                             /********************************************************************************/
 
                             /***********************************Test Results*********************************/
+                            int results_sql_start = sb.Length;
                             sb.Append("INSERT INTO [Test Results]");
                             sb.Append(" (");
                             for (int i = 0; i < SqlServerTestResultsTableColumnNames.Column_names.Count(); i++)
@@ -274,6 +277,7 @@ namespace Server
                                 sb.Append(") ");
                                 if (i != test.Test_commands[i2].Test_Results.Count() - 1) sb.Append(",");
                             }
+                            if (test.Test_commands[i2].Test_Results.Count() == 0) sb.Length = results_sql_start;
                             /********************************************************************************/
                         }
                     }
@@ -281,13 +285,14 @@ namespace Server
                     sb.Append("END TRY ");
                     sb.Append("BEGIN CATCH IF (@@TRANCOUNT > 0 ) DECLARE @ErrorMessage NVARCHAR(4000) = ERROR_MESSAGE() DECLARE @ErrorCount INT = @@TRANCOUNT ROLLBACK TRAN END CATCH SELECT @NewTestId As NewTestId,@ErrorCount As ErrorCount,@ErrorMessage As ErrorMessages;"); // return last added id
                     var result = Database_api.Send_query(sb.ToString(), 240);
-                    var new_test_id = (int)result.Rows[0]["NewTestId"];
+                    var new_test_id = (result.Rows[0]["NewTestId"] is DBNull) ? 0 : (int)result.Rows[0]["NewTestId"];
                     var error_count = (result.Rows[0]["ErrorCount"] is DBNull) ? 0 : (int)result.Rows[0]["ErrorCount"];
                     var error_messages = (result.Rows[0]["ErrorMessages"] is DBNull) ? "" : result.Rows[0]["ErrorMessages"].ToString();
                     Publish(new AddNewTestEvent(new_test_id, error_count, error_messages));
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    Publish(new AddNewTestEvent(0, 1, e.Message));
                 }
             }
         }
