@@ -283,7 +283,7 @@ namespace Server
             Response_info[2].api_parameters[(int)TelemetryIndex.drive_left_odometer_ticks].parameter = telemetry_data_size > API_MSG_TYPE_RK_TELEMETRY_DRIVE_ODOMETER_LEFT_TICKS ? GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RK_TELEMETRY_DRIVE_ODOMETER_LEFT_TICKS) : 0;
             Response_info[2].api_parameters[(int)TelemetryIndex.drive_right_odometer_ticks].parameter = telemetry_data_size > API_MSG_TYPE_RK_TELEMETRY_DRIVE_ODOMETER_RIGHT_TICKS ? GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RK_TELEMETRY_DRIVE_ODOMETER_RIGHT_TICKS) : 0;
             Response_info[2].api_parameters[(int)TelemetryIndex.battery_voltage].parameter = telemetry_data_size > API_MSG_TYPE_RK_TELEMETRY_BATTERY_VOLT ? GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RK_TELEMETRY_BATTERY_VOLT) : 0;
-            Response_info[2].api_parameters[(int)TelemetryIndex.battery_current].parameter = telemetry_data_size > API_MSG_TYPE_RK_TELEMETRY_BATTERY_CURRENT ? GlobalFunctions.Convert_ulong_to_slong(GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RK_TELEMETRY_BATTERY_CURRENT)) : 0;
+            Response_info[2].api_parameters[(int)TelemetryIndex.battery_current].parameter = telemetry_data_size > API_MSG_TYPE_RK_TELEMETRY_BATTERY_CURRENT ? GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RK_TELEMETRY_BATTERY_CURRENT)) : 0;
             Response_info[2].api_parameters[(int)TelemetryIndex.battery_state].parameter =  telemetry_data_size > API_MSG_TYPE_RK_TELEMETRY_BATTERY_STATE ? incoming_packet[API_MSG_TYPE_RK_TELEMETRY_BATTERY_STATE] : 0;
             Response_info[2].api_parameters[(int)TelemetryIndex.charge_voltage].parameter = telemetry_data_size > API_MSG_TYPE_RK_TELEMETRY_CHARGE_VOLT ? GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RK_TELEMETRY_CHARGE_VOLT) : 0;
             Response_info[2].api_parameters[(int)TelemetryIndex.charge_current].parameter = telemetry_data_size > API_MSG_TYPE_RK_TELEMETRY_CHARGE_CURRENT ? GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RK_TELEMETRY_CHARGE_CURRENT) : 0;
@@ -926,7 +926,7 @@ namespace Server
         {
             stop_watch.Start();
             stop_watch.Restart();
-            Sd_card_command = GlobalVariables.SdCardCommand.Delete_all_files;
+            Sd_card_command = GlobalVariables.SdCardCommand.Delete_file;
             foreach (string file_name in files_name)
             {
                 Selected_file_name = file_name;
