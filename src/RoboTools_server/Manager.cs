@@ -292,7 +292,7 @@ namespace Server
                                 data_table.Rows[r][i] += Char.ToUpper(words[j][0]) + words[j].Substring(1) + " ";
                         }
 
-                        data_table.Rows[r][i] = data_table.Rows[r][i].ToString().Remove(data_table.Rows[r][i].ToString().Length - 1);
+                        data_table.Rows[r][i] = data_table.Rows[r][i].ToString().TrimEnd(' ');
                     }
                 }
             }
