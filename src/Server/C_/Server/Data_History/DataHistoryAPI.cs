@@ -89,6 +89,11 @@ namespace Server.Data_History
             DataTable result = new DataTable();
             result = Manager.Database_api.Send_query("SELECT * FROM [BI_AGGR_DB].[dbo].[V_Departure_Disable_Reasons] Where [product family type]= '" +  Robot_type.GetHashCode() + "'", 5);
             Departure_disable_reasons = new List<GlobalVariables.HistoryDataDepartureDisableReasonsType>();
+            if (result == null)
+            {
+                Timeout_expired = true;
+                return Departure_disable_reasons;
+            }
             GlobalVariables.HistoryDataDepartureDisableReasonsType disable_reason;
             foreach (DataRow row in result.Rows)
             {
@@ -111,6 +116,11 @@ namespace Server.Data_History
             DataTable result=new DataTable();
             result = Manager.Database_api.Send_query("SELECT * FROM [BI_AGGR_DB].[dbo].[V_EdgeFollowNearWireEndReason] Where [Edge Follow Near Wire End Reason family]= '" + Robot_type.GetHashCode() + "'", 5);
             Near_wire_end_reasons = new List<GlobalVariables.HistoryDataNearWireEndReasonsType>();
+            if (result == null)
+            {
+                Timeout_expired = true;
+                return Near_wire_end_reasons;
+            }
             GlobalVariables.HistoryDataNearWireEndReasonsType end_reason;
             foreach (DataRow row in result.Rows)
             {
@@ -133,6 +143,11 @@ namespace Server.Data_History
             DataTable result = new DataTable();
             result = Manager.Database_api.Send_query("SELECT * FROM [SW_DATA_GENERAL].[dbo].[Stop Reasons] Where [product family type]= '" + Robot_type.GetHashCode() + "'", 5);
             Stop_reasons = new List<GlobalVariables.RobotStopReasonsType>();
+            if (result == null)
+            {
+                Timeout_expired = true;
+                return Stop_reasons;
+            }
             GlobalVariables.RobotStopReasonsType stop_reason;
             foreach (DataRow row in result.Rows)
             {
@@ -157,6 +172,11 @@ namespace Server.Data_History
             DataTable result=new DataTable();
             result = Manager.Database_api.Send_query("SELECT * FROM [SW_DATA_GENERAL].[dbo].[Operation Zones Area]", 5);
             Zones_area = new List<GlobalVariables.ZonesAreaType>();
+            if (result == null)
+            {
+                Timeout_expired = true;
+                return Zones_area;
+            }
             GlobalVariables.ZonesAreaType zone;
             foreach (DataRow row in result.Rows)
             {
@@ -835,7 +855,8 @@ namespace Server.Data_History
         {
             if (row["Robot Work Time Total"] != System.DBNull.Value)
             {
-                History_parameter.Total_work_time = Math.Round(((decimal)row["Robot Work Time Total"]*24),2).ToString().Replace('.', ':');
+                TimeSpan total_work_time = TimeSpan.FromMinutes(Math.Round((double)((decimal)row["Robot Work Time Total"] * 24 * 60)));
+                History_parameter.Total_work_time = string.Format("{0}:{1:00}", (int)total_work_time.TotalHours, total_work_time.Minutes);
             }
         }
 
