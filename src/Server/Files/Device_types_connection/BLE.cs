@@ -50,7 +50,7 @@ namespace Server
             {
                 if (Search_enable)
                 {
-                    Robot_ble_list = new List<string>();
+                    var robot_ble_list = new List<string>(Robot_ble_list);
                     var serial      = (SerialPort)sender;
                     var ble_devices   = serial.ReadExisting();
                     foreach (var dev in ble_devices.Split(new char[] { ',' }).ToList())
@@ -58,16 +58,16 @@ namespace Server
                         try
                         {
                             string ble_device = dev.Substring(dev.IndexOf("Mo"), 6);
-                            if ((ble_device != null) && (!Robot_ble_list.Contains(ble_device) && (!ble_device.Contains("??"))))
+                            if ((ble_device != null) && (!robot_ble_list.Contains(ble_device) && (!ble_device.Contains("??"))))
                             {
-                                Robot_ble_list.Add(ble_device);
+                                robot_ble_list.Add(ble_device);
                             }
                         }
                         catch (Exception)
                         {
                         }
                     }
-                    Robot_ble_list = Robot_ble_list.Distinct().ToList();
+                    Robot_ble_list = robot_ble_list.Distinct().ToList();
                 }
                 else base.Incoming_Handler(sender, e);
             }
@@ -83,6 +83,7 @@ namespace Server
         {
             try
             {
+                Robot_ble_list = new List<string>();
                 Search_enable = true;
                 var bbytes = new Byte[6];
                 System.Text.Encoding.ASCII.GetBytes("$SCAN", 0, 5, bbytes, 0);
