@@ -179,8 +179,9 @@ namespace Server
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    Manager.Catch_exception(e, "Get_info_files", 182, string.Empty);
                 }
                 finally
                 {
@@ -219,6 +220,8 @@ namespace Server
                 ftp_stream = response.GetResponseStream();
                 reader = new StreamReader(ftp_stream);
                 List<string> all_files = reader.ReadToEnd().Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                reader.Close();
+                response.Close();
 
                 // exclude the files from the folder
                 foreach (var file in all_files)
@@ -374,8 +377,9 @@ namespace Server
                 }
                 catch (WebException webexc)
                 {
-                    string response = ((FtpWebResponse)webexc.Response).StatusDescription;
+                    string response = webexc.Response != null ? ((FtpWebResponse)webexc.Response).StatusDescription : string.Empty;
                     Manager.Catch_exception(webexc, "Upload_file_to_ftp_server", 346, response);
+                    return false;
                 }
                 return true;
             }
@@ -401,10 +405,11 @@ namespace Server
                 catch (WebException wex)
                 {
                     FtpWebResponse response = (FtpWebResponse)wex.Response;
-                    if (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
+                    if (response == null || response.StatusCode != FtpStatusCode.ActionNotTakenFileUnavailable)
                     {
-                        return false;
+                        Manager.Catch_exception(wex, "Check_if_file_exist", 401, string.Empty);
                     }
+                    return false;
                 }
                 return true;
             }
