@@ -75,7 +75,7 @@ namespace Server
 
         public static double Convert_centimeter_to_inch(long centimeter)
         {
-            return 39370L * centimeter / 100000L;
+            return 39370.0 * centimeter / 100000.0;
         }
 
         public static double Convert_meter_to_feet(int meter)
