@@ -117,14 +117,15 @@ namespace Server
         public static async Task File_download(string uri, string local_path, string user_name, string password)
         {
             Download_complete = false;
+            AsyncCompletedEventArgs result = null;
             System.Net.WebClient webClient = new System.Net.WebClient();
 
                 webClient.Credentials = new NetworkCredential(user_name, password);
-            webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(Completed);
+            webClient.DownloadFileCompleted += (s, e) => { Completed(s, e); Volatile.Write(ref result, e); };
             webClient.DownloadProgressChanged += new System.Net.DownloadProgressChangedEventHandler(ProgressChanged);
             webClient.DownloadFileAsync(new Uri(uri), local_path);
 
-            while (!Download_complete)
+            while (Volatile.Read(ref result) == null)
             {
                 Thread.Sleep(10);
             }
