@@ -596,7 +596,7 @@ namespace Server
         {
             if (Ate_api == null)
                 return false;
-            bool result = Ate_api.Ate_config_garden(garden_type, garden_length, wire_thicknes, true);
+            bool result = Ate_api.Ate_config_garden(garden_type, garden_length, wire_thicknes, open);
             return result;
         }
 
