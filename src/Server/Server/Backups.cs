@@ -72,7 +72,7 @@ namespace Server
 
                 Microsoft.Office.Interop.Excel.Range last_used_cell = excel_worksheet.Cells.SpecialCells(Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeLastCell, Type.Missing);
                 Microsoft.Office.Interop.Excel.Range all_used_range = excel_worksheet.UsedRange;
-                int last_row = (object[,])all_used_range.get_Value(Type.Missing) == null ? 1 : last_used_cell.Row + 1;
+                int last_row = all_used_range.get_Value(Type.Missing) == null ? 1 : last_used_cell.Row + 1;
 
                 for (int Column = 0; Column < data_row.Count(); Column++)
                 {
@@ -95,7 +95,7 @@ namespace Server
                 {
                     while (sheet_number != excel_workbook.Sheets.Count)
                     {
-                        excel_worksheet = excel_workbook.Worksheets.Add();
+                        excel_worksheet = excel_workbook.Worksheets.Add(After: excel_workbook.Sheets[excel_workbook.Worksheets.Count]);
                     }
                 }
                 if (sheet_name.Contains(':'))
@@ -103,7 +103,7 @@ namespace Server
                 if (sheet_name.Contains('/'))
                     sheet_name = sheet_name.Replace("/", "2");
 
-                excel_worksheet_focus = excel_workbook.Worksheets[1];
+                excel_worksheet_focus = excel_workbook.Worksheets[sheet_number];
                 excel_worksheet_focus.Activate();
                 excel_worksheet_focus.DisplayRightToLeft = false;
                 excel_worksheet_focus.Name = sheet_name;
@@ -179,7 +179,10 @@ namespace Server
 
                 if (File.Exists(file_path + "\\" + file_name) & !override_file)
                 {
-                    int file_number = (int.Parse(file_name.Substring((file_name.Length - 6), 1))) + 1;
+                    int file_number;
+                    if (!int.TryParse(file_name.Substring((file_name.Length - 6), 1), out file_number))
+                        file_name = file_name.Insert(file_name.Length - 5, "0");
+                    file_number++;
                     file_name = file_name.Remove((file_name.Length - 6), 6) + file_number.ToString() + ".xlsx";
                 }
                 excel_worksheet_focus = excel_workbook.Worksheets[excel_workbook.Worksheets.Count];
