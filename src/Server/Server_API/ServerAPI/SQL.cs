@@ -145,7 +145,8 @@ namespace Server.API
             Connect();
 
             sql_params.Update_command.Connection = sql_params.Connection;
-            sql_params.Update_command.CommandText = ("DELETE FROM " + table_name + "  WHERE " + column_id_name + " = " + row_id);
+            sql_params.Update_command.CommandText = ("DELETE FROM " + table_name + "  WHERE " + column_id_name + " = @row_id");
+            sql_params.Update_command.Parameters.AddWithValue("@row_id", row_id);
             sql_params.Data_adapter.UpdateCommand = sql_params.Update_command;
             sql_params.Data_adapter.UpdateCommand.ExecuteNonQuery();
 
@@ -220,7 +221,8 @@ namespace Server.API
             //select general command and connection for loading all the database
 
             sql_params.Select_command.Connection = sql_params.Connection;
-            sql_params.Select_command.CommandText = "SELECT " + column_requested + " FROM " + table_name + " WHERE " + column_id_name +  " = " + row_id;
+            sql_params.Select_command.CommandText = "SELECT " + column_requested + " FROM " + table_name + " WHERE " + column_id_name +  " = @row_id";
+            sql_params.Select_command.Parameters.AddWithValue("@row_id", row_id);
             //connection
             sql_params.Data_adapter.SelectCommand = sql_params.Select_command;
 
@@ -422,6 +424,7 @@ namespace Server.API
                 {
                     return null;
                 }
+                Manager.Catch_exception(ex, "Send_query", 419);
             }
             return users_table;
         }
@@ -676,8 +679,9 @@ namespace Server.API
             sql_params.Data_adapter.Fill(Data_set);
             Values_table = Data_set.Tables[0];
             //get the date time
-            DateTime table_modify_date;
-            DateTime.TryParse(Values_table.Rows[1]["last_user_update"].ToString(), out table_modify_date);
+            DateTime table_modify_date = default(DateTime);
+            if (Values_table.Rows.Count > 1)
+                DateTime.TryParse(Values_table.Rows[1]["last_user_update"].ToString(), out table_modify_date);
 
             time_now = (new DateTime[] { procarder_modify_date, table_modify_date }).Max();
 
