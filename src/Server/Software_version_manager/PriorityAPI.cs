@@ -335,7 +335,9 @@ namespace Server
                 string ret_value = string.Empty;
                 for (int i = (int)PriorityResultIndexes.Robot; i < Enum.GetValues(typeof(PriorityResultIndexes)).Length; i++)
                 {
-                    ret_value += priority_result_dictionary.Keys.ElementAt(i) + "=" + priority_result_dictionary.Values.ElementAt(i) + "&";
+                    PriorityResultIndexes key = (PriorityResultIndexes)i;
+                    if (priority_result_dictionary.ContainsKey(key))
+                        ret_value += key + "=" + priority_result_dictionary[key] + "&";
                 }
                 if (ret_value.EndsWith("&")) ret_value = ret_value.Remove(ret_value.Length - 1);
                 return ret_value;
