@@ -379,7 +379,7 @@ namespace Server
                                 all_debug_text_lines[j] = all_debug_text_lines[j] + " T*" + (previous + new TimeSpan((next - previous).Ticks / 2)).ToString("HH:mm:ss:ff");
                             }
                         }
-                        catch { all_debug_text_lines[j] = all_debug_text_lines[j] + " T*00:00:00:0" + i.ToString(); }
+                        catch { all_debug_text_lines[j] = all_debug_text_lines[j] + " T*00:00:00:" + (i % 100).ToString("00"); }
                     }
                     else
                     {
