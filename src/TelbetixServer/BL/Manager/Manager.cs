@@ -317,6 +317,10 @@ namespace Server
                 {
                     Publish(new RomCrcTestEvent(true, result, "", is_connected));
                 }
+                else
+                {
+                    Publish(new RomCrcTestEvent(false, result, "Rom CRC mismatch", is_connected));
+                }
             }
         }
 
@@ -512,8 +516,6 @@ namespace Server
                         tmp.range2.Add(bytes[1]);
                         tmp.range2.Add(bytes[2]);
                         tmp.range2.Add(bytes[3]);
-                        tmp.range2.Add(bytes[0]);
-                        tmp.range2.Add(bytes[1]);
 
                         break;
                 }
