@@ -64,7 +64,7 @@ namespace Server.API
 
             // define UPDATE data in OleDbParams with Update_command, Data_adapter and Connection
             ole_db_params.Update_command.Connection = ole_db_params.Connection;
-            ole_db_params.Update_command.CommandText = "UPDATE " + table_name + " SET " + column_name + "=" + cell_value + " WHERE " + column_id_name + "=" + row_id + " ;  ";
+            ole_db_params.Update_command.CommandText = "UPDATE " + table_name + " SET " + column_name + "=" + cell_value + " WHERE " + string.Join(" AND ", column_id_name.Select((name, index) => name + "=" + row_id[index])) + " ;  ";
             ole_db_params.Data_adapter.UpdateCommand = ole_db_params.Update_command;
 
             // near the end, run UPDATE
@@ -95,7 +95,7 @@ namespace Server.API
 
             // define UPDATE data in OleDbParams with Update_command, Data_adapter and Connection
             ole_db_params.Update_command.Connection = ole_db_params.Connection;
-            ole_db_params.Update_command.CommandText = "UPDATE " + table_name + " SET " + column_name + " WHERE " + column_id_name + "=" + row_id + " ;  ";
+            ole_db_params.Update_command.CommandText = "UPDATE " + table_name + " SET " + column_name + " WHERE " + string.Join(" AND ", column_id_name.Select((name, index) => name + "=" + row_id[index])) + " ;  ";
             ole_db_params.Data_adapter.UpdateCommand = ole_db_params.Update_command;
 
             // near the end, run UPDATE
@@ -291,7 +291,7 @@ namespace Server.API
 
             // Commands
             ole_db_params.Select_command.Connection = ole_db_params.Connection;
-            ole_db_params.Select_command.CommandText = "SELECT * FROM sys.Tables WHERE name NOT IN ('sysdiagrams') AND name NOT LIKE 'Temp%' AND name NOT LIKE '%ReturnGrid%'";
+            ole_db_params.Select_command.CommandText = "SELECT Name FROM MSysObjects WHERE Type = 1 AND Name NOT LIKE 'MSys%' AND Name NOT IN ('sysdiagrams') AND Name NOT LIKE 'Temp%' AND Name NOT LIKE '%ReturnGrid%'";
             ole_db_params.Data_adapter.SelectCommand = ole_db_params.Select_command;
 
             // Data set
@@ -545,7 +545,7 @@ namespace Server.API
                     //Reset
                     data_table = new DataTable();
                     //Get record rows update date
-                    ole_db_params.Select_command = new OleDbCommand("SELECT * FROM [" + table_name + "] ORDER BY 'last update date' asc", ole_db_params.Connection);
+                    ole_db_params.Select_command = new OleDbCommand("SELECT * FROM [" + table_name + "] ORDER BY [last update date] DESC", ole_db_params.Connection);
                     ole_db_params.Select_command.CommandType = CommandType.Text;
                     ole_db_params.Data_adapter = new OleDbDataAdapter(ole_db_params.Select_command);
                     ole_db_params.Data_adapter.Fill(data_set);
