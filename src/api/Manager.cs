@@ -107,7 +107,6 @@ namespace Server
                         {
                             update_result = 1;
                         }
-                        stm_software_programmer.Start(AutoRun: true, args: update_version_data);
                         stm_software_programmer.Software_version_program_start();
                         update_result = stm_software_programmer.m_result;
                         bool connection_ok = false;
