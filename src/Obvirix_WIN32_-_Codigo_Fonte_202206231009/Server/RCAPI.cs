@@ -161,7 +161,7 @@ namespace Server
                 case MiscellaneousType.battery_current_calibration:
                     {
                         Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8));
-                        Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));
+                        Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));
                         break;
                     }
 

@@ -1462,7 +1462,7 @@ namespace Server
                     break;
                 case MiscellaneousType.battery_current_calibration:
                     Response_info[(int)ApiMessageId.Miscellaneous].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8));
-                    Response_info[(int)ApiMessageId.Miscellaneous].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));
+                    Response_info[(int)ApiMessageId.Miscellaneous].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));
                     break;
                 case MiscellaneousType.bluetooth_mainboard_serial_number:
                     Response_info[(int)ApiMessageId.Miscellaneous].api_parameters[1].parameter = incoming_packet[8];
