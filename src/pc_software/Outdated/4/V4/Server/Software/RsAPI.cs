@@ -16,7 +16,7 @@ namespace Server
 			{
 				case MiscellaneousType.Ds_near_by: Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8]; //near_by
 					break;
-				case MiscellaneousType.Vb_on_off: Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[0].parameter = (int)misc_id; //vb
+				case MiscellaneousType.Vb_on_off: Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8]; //vb
 					break;
 				case MiscellaneousType.eeprom_param_id_number:
 					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);//par_id
@@ -25,7 +25,7 @@ namespace Server
 				case MiscellaneousType.mainboard_current_consumption: Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);//current [mA]
 					break;
 				case MiscellaneousType.battery_current_calibration: Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8));//batt_fun_none [mV]
-					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));//gsm_on [mV]
+					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));//gsm_on [mV]
 					break;
 				case MiscellaneousType.mow_configuration:
 					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8];//direction
