@@ -96,6 +96,11 @@ namespace Server.Tests
             DataTable results = Manager.Database_api.Send_query("SELECT * FROM [Test Results] WHERE [Test Id] = " + added.New_test_id);
             Assert.Equal(29400, (int)results.Rows.Cast<DataRow>().Single()["Max Expected Value"]);
             Assert.Equal("COM3", Manager.Database_api.Send_query("SELECT * FROM [Test Devices] WHERE [Test Id] = " + added.New_test_id).Rows[0]["Default Com"]);
+
+            test.Devices.Clear();
+            from = Events.Mark();
+            Manager.Insert_new_test(new List<TestType> { test });
+            Assert.Equal(0, Events.Wait<AddNewTestEvent>(from).Error_count);
         }
 
         [Fact]

@@ -30,12 +30,14 @@ namespace Server.Tests
         [Fact]
         public void K1_each_family_gets_one_formatted_row_per_operation()
         {
-            DataHistoryAPI.HistoryPatametersType rs = Operation(History("RS2209000456", RobotType.RS_robot), "50101");
+            RobotHistoryEvent rs_history = History("RS2209000456", RobotType.RS_robot);
+            DataHistoryAPI.HistoryPatametersType rs = Operation(rs_history, "50101");
             Assert.Equal("RS 630", rs.Robot_model);
             Assert.Equal("04/05/26", rs.Operation_date);
             Assert.Equal("02:54", rs.Charging_duration);
             Assert.Equal("02:30", rs.Settings_zones_mowing_hours_required_main);
             Assert.Equal("\\Icons\\Data History\\V.png", rs.Alert_image_path);
+            Assert.Equal("1263:30", Operation(rs_history, "50102").Total_work_time);
 
             DataHistoryAPI.HistoryPatametersType rc = Operation(History("RC2410000123", RobotType.RC_robot), "60201");
             Assert.Equal("RC 306", rc.Robot_model);

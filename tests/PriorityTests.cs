@@ -88,6 +88,12 @@ namespace Server.Tests
             Assert.True(crc.Pass);
             Assert.Equal((int)RelayRobot.Data["rom_crc"], crc.Rom_crc_result);
 
+            Manager.Robot_info.Rom_crc = crc.Rom_crc_result + 1;
+            from = Events.Mark();
+            Manager.Robot_check_rom_crc();
+            Assert.False(Events.Wait<RomCrcTestEvent>(from).Pass);
+            Manager.Robot_info.Rom_crc = crc.Rom_crc_result;
+
             RelayRobot.State("power?on=0");
             try
             {

@@ -285,7 +285,9 @@ namespace Server.Tests
                 Manager.Get_sd_card_files_content(new List<string> { (string)files[1]["name"] });
                 Assert.Equal((string)files[1]["content"], Events.Wait<SdCardEvent>(from, e => e.Sd_card_command == SdCardCommand.Get_file_content && e.Proccess_end).File_content);
 
+                from = Events.Mark();
                 Manager.Delete_sd_card_files(new List<string> { (string)files[0]["name"] });
+                Assert.Equal((string)files[0]["name"], Events.Wait<SdCardEvent>(from, e => e.Sd_card_command == SdCardCommand.Delete_file).File_name);
                 Assert.Equal(files.Skip(1).Select(file => (string)file["name"]), Sd_card_files());
             }
             finally
