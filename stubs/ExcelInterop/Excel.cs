@@ -1,5 +1,5 @@
 // Stand-in for the Office interop assembly Microsoft.Office.Interop.Excel, which is not served.
-// Only the members that ExcelAPI (src/Server/Server/Backups.cs) calls; the workbooks are real .xlsx
+// Only the members that ExcelAPI (src/ExcelAPI.cs) calls; the workbooks are real .xlsx
 // files read and written by ClosedXML. Excel's own rules are kept where the caller depends on them:
 // 1-based indexes, the used range, and single-cell values versus object[,]. Paths are taken as given.
 using System;
