@@ -1161,14 +1161,12 @@ namespace Server
         public virtual RobotType Robot_get_type(bool wait_for_ack = false, int max_waiting_time = 500)
         {
             Find_robot_auto_reset_event.Reset();
+            if (wait_for_ack) found_robot = RobotType.None; // a reply that wakes another waiter (the connection check) still answers this call
             Robot_packet_send(Robot_prepare_packet_to_send(Manager.Get_api_message_id("Robot_configuration", DeviceType.Robot), 0, 0, null, 0, 0, (int)GlobalConst.ApiType.Rc));
             if (wait_for_ack)
             {
-                if (Find_robot_auto_reset_event.WaitOne(max_waiting_time))
-                {
-                    return found_robot;
-                }
-                return RobotType.None;
+                Find_robot_auto_reset_event.WaitOne(max_waiting_time);
+                return found_robot;
             }
             else
                 return found_robot;
