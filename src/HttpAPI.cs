@@ -112,16 +112,13 @@ namespace Server
             }
         }
 
-        private static bool Download_complete;
-
         public static async Task File_download(string uri, string local_path, string user_name, string password)
         {
-            Download_complete = false;
             AsyncCompletedEventArgs result = null;
             System.Net.WebClient webClient = new System.Net.WebClient();
 
                 webClient.Credentials = new NetworkCredential(user_name, password);
-            webClient.DownloadFileCompleted += (s, e) => { Completed(s, e); Volatile.Write(ref result, e); };
+            webClient.DownloadFileCompleted += (s, e) => Volatile.Write(ref result, e);
             webClient.DownloadProgressChanged += new System.Net.DownloadProgressChangedEventHandler(ProgressChanged);
             webClient.DownloadFileAsync(new Uri(uri), local_path);
 
@@ -133,11 +130,6 @@ namespace Server
 
         private static void ProgressChanged(object sender, System.Net.DownloadProgressChangedEventArgs e)
         {
-        }
-
-        private static void Completed(object sender, AsyncCompletedEventArgs e)
-        {
-            Download_complete = true;
         }
 
 
