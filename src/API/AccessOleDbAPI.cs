@@ -64,7 +64,9 @@ namespace Server.API
 
             // define UPDATE data in OleDbParams with Update_command, Data_adapter and Connection
             ole_db_params.Update_command.Connection = ole_db_params.Connection;
-            ole_db_params.Update_command.CommandText = "UPDATE " + table_name + " SET " + column_name + "=" + cell_value + " WHERE " + string.Join(" AND ", column_id_name.Select((name, index) => name + "=" + row_id[index])) + " ;  ";
+            ole_db_params.Update_command.CommandText = "UPDATE [" + table_name + "] SET [" + column_name + "] = ? WHERE " + string.Join(" AND ", column_id_name.Select(name => "[" + name + "] = ?")) + " ;  ";
+            ole_db_params.Update_command.Parameters.AddWithValue("@cell_value", cell_value);
+            row_id.ForEach(id => ole_db_params.Update_command.Parameters.AddWithValue("@row_id", id));
             ole_db_params.Data_adapter.UpdateCommand = ole_db_params.Update_command;
 
             // near the end, run UPDATE
@@ -379,24 +381,16 @@ namespace Server.API
             DataSet data_set = new DataSet();
             DataTable data_table = new DataTable();
 
-            // Commands
-            ole_db_params.Select_command.Connection = ole_db_params.Connection;
-            ole_db_params.Select_command.CommandText = "SELECT DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = " + table_name + " AND COLUMN_NAME = '" + column_id_name + "'";
-            ole_db_params.Data_adapter.SelectCommand = ole_db_params.Select_command;
-
-            // Data set
-            data_set.BeginInit();
-            // Fill adapter
-            ole_db_params.Data_adapter.Fill(data_set);
-            data_table = data_set.Tables[0];
+            // Columns schema: Jet has no INFORMATION_SCHEMA views, the provider gives the column by its restrictions
+            data_table = ole_db_params.Connection.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[] { null, null, table_name, column_id_name });
 
             ole_db_params.Select_command.Dispose();
             ole_db_params.Data_adapter.Dispose();
             data_set.Dispose();
             Disconnect();
 
-            if (data_table.Rows[0][0] == DBNull.Value) return string.Empty;
-            else return data_table.Rows[0][0].ToString();
+            if (data_table.Rows[0]["DATA_TYPE"] == DBNull.Value) return string.Empty;
+            else return data_table.Rows[0]["DATA_TYPE"].ToString();
         }
 
         // advanced

@@ -74,12 +74,13 @@ namespace Server.API
             {
                 for (int i = 0; i < column_id_name.Count; i++)
                 {
-                    where += "[" + column_id_name[i] + "] = '" + Escape_quotes(row_id[i]) + "' AND ";
+                    where += "[" + column_id_name[i].Replace("]", "]]") + "] = '" + Escape_quotes(row_id[i]) + "' AND ";
                 }
                 where = where.Remove(where.Length - 4);
             }
             else return;
-            sql_params.Update_command.CommandText = ("UPDATE " + table_name + " SET " + column_name  + "=" + cell_value + " WHERE " + where + " ;  ");
+            sql_params.Update_command.CommandText = ("UPDATE [" + table_name.Replace("]", "]]") + "] SET [" + column_name.Replace("]", "]]") + "] = @cell_value WHERE " + where + " ;  ");
+            sql_params.Update_command.Parameters.AddWithValue("@cell_value", cell_value);
             //move the update information from select to update
             sql_params.Data_adapter.UpdateCommand = sql_params.Update_command;
             //execute the update
