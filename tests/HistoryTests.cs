@@ -48,6 +48,7 @@ namespace Server.Tests
             Assert.Equal("[4] - Robot lifted", rk.Stop_cause);
             Assert.Equal("Lift", rk.Stop_cause_description);
             Assert.Equal("07/07/2026", rk.Operation_date);
+            Assert.Equal(new[] { false, true, false, false }, new[] { rk.Settings_zones_enable_sub1, rk.Settings_zones_enable_sub2, rk.Settings_zones_enable_sub3, rk.Settings_zones_enable_sub4 });
         }
 
         [Fact]

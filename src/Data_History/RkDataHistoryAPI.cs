@@ -952,28 +952,28 @@ namespace Server.Data_History
     {
       if (row["Param 22"] != System.DBNull.Value)
       {
-        History_parameter.Settings_zones_enable_sub1 = Get_bool_from_db_bool_array((short)Get_bit_from_short_value((short)row["Param 22"], 0, 2), 3);
+        History_parameter.Settings_zones_enable_sub1 = Get_bool_from_db_bool_array((short)Get_bit_from_short_value((short)row["Param 22"], 0, 6), 3);
       }
     }
     protected override void Get_settings_zones_enable_sub2(System.Data.DataRow row)
     {
       if (row["Param 22"] != System.DBNull.Value)
       {
-        History_parameter.Settings_zones_enable_sub2 = Get_bool_from_db_bool_array((short)Get_bit_from_short_value((short)row["Param 22"], 0, 2), 4);
+        History_parameter.Settings_zones_enable_sub2 = Get_bool_from_db_bool_array((short)Get_bit_from_short_value((short)row["Param 22"], 0, 6), 4);
       }
     }
     protected override void Get_settings_zones_enable_sub3(System.Data.DataRow row)
     {
       if (row["Param 22"] != System.DBNull.Value)
       {
-        History_parameter.Settings_zones_enable_sub3 = Get_bool_from_db_bool_array((short)Get_bit_from_short_value((short)row["Param 22"], 0, 2), 5);
+        History_parameter.Settings_zones_enable_sub3 = Get_bool_from_db_bool_array((short)Get_bit_from_short_value((short)row["Param 22"], 0, 6), 5);
       }
     }
     protected override void Get_settings_zones_enable_sub4(System.Data.DataRow row)
     {
       if (row["Param 22"] != System.DBNull.Value)
       {
-        History_parameter.Settings_zones_enable_sub4 = Get_bool_from_db_bool_array((short)Get_bit_from_short_value((short)row["Param 22"], 0, 2), 6);
+        History_parameter.Settings_zones_enable_sub4 = Get_bool_from_db_bool_array((short)Get_bit_from_short_value((short)row["Param 22"], 0, 6), 6);
       }
     }
     protected override void Get_settings_zones_enable_a(System.Data.DataRow row)
