@@ -53,10 +53,10 @@ namespace Server
 					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8];
 					break;
 				case MiscellaneousType.battery_current:
-					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[0].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8));//battery current
-					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));//sound value
-					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 12));//current sensor
-					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[3].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 14));//battery voltage
+					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8));//battery current
+					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));//sound value
+					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[3].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 12));//current sensor
+					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[4].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 14));//battery voltage
 					break;
 				case MiscellaneousType.zones_information:
 					Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8];

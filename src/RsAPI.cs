@@ -136,7 +136,7 @@ namespace Server
                             }),
                         new ApiMessageCommandType(MiscellaneousType.Ds_near_by.ToString(), MiscellaneousType.Ds_near_by.GetHashCode()),
                         new ApiMessageCommandType(MiscellaneousType.eeprom_param_id_number.ToString(), MiscellaneousType.eeprom_param_id_number.GetHashCode(), Enum.GetNames(typeof(EepromParamIdNumberIndex)).ToList()),
-                        new ApiMessageCommandType(MiscellaneousType.battery_current.ToString(), MiscellaneousType.battery_current.GetHashCode(), Enum.GetNames(typeof(MiscellaneousBatteryCurrentCalibrationIndex)).ToList()),
+                        new ApiMessageCommandType(MiscellaneousType.battery_current_calibration.ToString(), MiscellaneousType.battery_current_calibration.GetHashCode(), Enum.GetNames(typeof(MiscellaneousBatteryCurrentCalibrationIndex)).ToList()),
                         new ApiMessageCommandType(MiscellaneousType.mow_configuration.ToString(), MiscellaneousType.mow_configuration.GetHashCode(), Enum.GetNames(typeof(MiscellaneousMowConfigurationIndex)).ToList()),
                         new ApiMessageCommandType(MiscellaneousType.drive_configuration.ToString(), MiscellaneousType.drive_configuration.GetHashCode(), Enum.GetNames(typeof(MiscellaneousDriveConfigurationIndex)).ToList()),
                         new ApiMessageCommandType(MiscellaneousType.anti_theft_password_reset.ToString(), MiscellaneousType.anti_theft_password_reset.GetHashCode()),

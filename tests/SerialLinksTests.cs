@@ -80,6 +80,16 @@ namespace Server.Tests
         }
 
         [Fact]
+        public void E4_an_rs_battery_current_reply_keeps_its_message_type_before_its_four_values()
+        {
+            Manager.Add_new_device(DeviceType.Robot, ConnectionType.Serial_port, RobotType.RS_robot, "COM3");
+            Manager.Robot_api.Api_params_returned.Reset();
+            RobotFrameTests.Feed(Manager.Robot_api.Communication_device, Frame(22, 0, 0, 0, 22, 0, 5, 0, 6, 0, 7, 0, 8));
+            Assert.True(Manager.Robot_api.Api_params_returned.WaitOne(2000));
+            Assert.Equal(new long[] { 22, 5, 6, 7, 8 }, Enumerable.Range(0, 5).Select(index => Manager.Get_miscellaneous_result(new TestDeviceType(), index)));
+        }
+
+        [Fact]
         public void B3_B7_the_search_stops_and_the_multimeter_port_is_listed_changed_and_released()
         {
             Manager.Find_robot(true, "COM3");

@@ -137,6 +137,8 @@ namespace Server.Tests
 
             var catalogue = Manager.Get_api_messges();
             Assert.Equal(new[] { "Miscellaneous" }, catalogue[DeviceType.Docking_station, RobotType.None].Select(message => message.Name));
+            Assert.Contains(catalogue[DeviceType.Robot, RobotType.RS_robot].Single(message => message.Name == "Miscellaneous").Sub_api_command,
+                            command => command.Name == "battery_current_calibration" && command.Api_message_id == 5);
             Assert.Contains("Get_ate_parameters", catalogue[DeviceType.Ate, RobotType.None].Single(message => message.Name == "Miscellaneous").Result_Values);
             Assert.True(catalogue.ContainsKey(DeviceType.Robot, RobotType.RK_robot) && catalogue.ContainsKey(DeviceType.Mulitimeter, RobotType.None));
         }
