@@ -178,7 +178,7 @@ namespace Server
     public override void Drive_motors_enable(byte left_direction, byte right_direction, byte left_pwm, byte right_pwm)
     {
       List<byte> packetData = new List<byte>() { left_direction, left_pwm, right_direction, right_pwm };
-      Robot_packet_send(Robot_prepare_packet_to_send(ApiMessageId.Mow_motor.GetHashCode(), 0, 0, packetData, 0, 0, API_MSG_TYPE_RC_TELEMETRY_MOW_OVERCURRENT));
+      Robot_packet_send(Robot_prepare_packet_to_send(ApiMessageId.drive_motor.GetHashCode(), 0, 0, packetData, 0, 0, API_MSG_TYPE_RC_TELEMETRY_MOW_OVERCURRENT));
     }
     //-------------------------------------------------------
     /// <summary>
