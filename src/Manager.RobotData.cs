@@ -450,9 +450,9 @@ namespace Server
             bool success = false;
             while (!success && max_retries > 0)
             {
+                Robot_api.Eeprom_params_received.Reset();
                 if (get_default) Robot_api.Robot_get_eeprom_default_param(param_index);
                 else Robot_api.Robot_get_eeprom_param(param_index);
-                Robot_api.Eeprom_params_received.Reset();
                 if (Robot_api.Eeprom_params_received.WaitOne(200)) // Wait for parameter recive.
                 {
                     string param_name = Get_robot_eeprom_param_names().ContainsKey(param_index) ? Get_robot_eeprom_param_names()[param_index] : string.Empty;
@@ -499,9 +499,9 @@ namespace Server
             while (number_of_params_received < max_params_to_get - first_param_index + 1 && retries != 0)
             {
                 short number_of_params_to_get = (short)Math.Min(number_of_params_received + 35, max_params_to_get);
+                Robot_api.Eeprom_params_received.Reset();
                 Robot_api.Robot_get_eeprom_params(message_id, (short)(first_param_index + number_of_params_received), number_of_params_to_get, get_default_params, false, SHORT_TIME_FOR_ROBOT_RESPONSE);
 
-                Robot_api.Eeprom_params_received.Reset();
                 if (Robot_api.Eeprom_params_received.WaitOne(wait_for_param_recive)) // Wait for parameter recive.
                 {
                     int params_recived_from_robot = (int)Robot_api.Response_info[message_id].api_parameters[0].parameter;

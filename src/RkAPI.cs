@@ -936,9 +936,9 @@ namespace Server
                 UTF8Encoding encoding = new UTF8Encoding();
                 data.AddRange(encoding.GetBytes(file_name));
                 data.Add(0);
+                Sd_card_auto_reset_event.Reset();
                 Robot_send_miscellaneous(MiscellaneousType.sd_card_manage.GetHashCode(), data, false, 500);
 
-                Sd_card_auto_reset_event.Reset();
                 if (Sd_card_auto_reset_event.WaitOne(4000) == false)
                 {
                 }

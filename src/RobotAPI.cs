@@ -1328,8 +1328,8 @@ namespace Server
             {
                 value.Add(b);
             }
-            Robot_packet_send(Robot_prepare_packet_to_send(Manager.Get_api_message_id("eeprom_string_set", DeviceType.Robot), 0, 0, value, param_id, (byte)EepromParameterBitmap.bitmap_type_fixed_id, (int)GlobalConst.ApiType.Rc));
             Acknowledge_recived_auto_reset_event.Reset();
+            Robot_packet_send(Robot_prepare_packet_to_send(Manager.Get_api_message_id("eeprom_string_set", DeviceType.Robot), 0, 0, value, param_id, (byte)EepromParameterBitmap.bitmap_type_fixed_id, (int)GlobalConst.ApiType.Rc));
             bool wait = Acknowledge_recived_auto_reset_event.WaitOne(500);
             if (!wait)
                 return false;
