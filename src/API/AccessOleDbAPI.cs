@@ -378,15 +378,11 @@ namespace Server.API
         {
             Connect();
 
-            DataSet data_set = new DataSet();
-            DataTable data_table = new DataTable();
-
             // Columns schema: Jet has no INFORMATION_SCHEMA views, the provider gives the column by its restrictions
-            data_table = ole_db_params.Connection.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[] { null, null, table_name, column_id_name });
+            DataTable data_table = ole_db_params.Connection.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[] { null, null, table_name, column_id_name });
 
             ole_db_params.Select_command.Dispose();
             ole_db_params.Data_adapter.Dispose();
-            data_set.Dispose();
             Disconnect();
 
             if (data_table.Rows[0]["DATA_TYPE"] == DBNull.Value) return string.Empty;
